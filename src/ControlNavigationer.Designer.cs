@@ -1,0 +1,59 @@
+using System.Drawing;
+using System.Windows.Forms;
+namespace SixteenVideo
+{
+    partial class ControlNavigationer
+    {
+       
+        /// <summary>
+        /// 必需的设计器变量。
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+       
+        /// <summary>
+        /// 清理所有正在使用的资源。
+        /// </summary>
+        /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region 组件设计器生成的代码
+        /// <summary>
+        /// 设计器支持所需的方法 - 不要
+        /// 使用代码编辑器修改此方法的内容。
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.panelBackGround = new System.Windows.Forms.Panel();
+            this.SuspendLayout();
+            // 
+            // panelBackGround
+            // 
+            this.panelBackGround.BackColor = System.Drawing.Color.LightSkyBlue;
+            this.panelBackGround.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.panelBackGround.Location = new System.Drawing.Point(0, 0);
+            this.panelBackGround.Name = "panelBackGround";
+            this.panelBackGround.Size = new System.Drawing.Size(228, 304);
+            this.panelBackGround.TabIndex = 1;
+            // 
+            // ControlNavigationer
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.BackColor = Color.FromArgb(139, 192, 248);
+            this.Controls.Add(this.panelBackGround);
+            this.Name = "ControlNavigationer";
+            this.Size = new System.Drawing.Size(228, 304);
+            this.ResumeLayout(false);
+
+        }
+        private System.Windows.Forms.Panel panelBackGround;
+        #endregion
+    }
+}
