@@ -1,8 +1,8 @@
 using System;
-using ZTE.NetView.AddIn;
+using TORTAVIA.NetView.AddIn;
 using System.Windows.Forms;
-using ZTE.NetView.Module.Entity;
-using ZTE.NetView.Module;
+using TORTAVIA.NetView.Module.Entity;
+using TORTAVIA.NetView.Module;
 namespace SixteenVideo
 {
 	/// <summary>
@@ -65,12 +65,12 @@ namespace SixteenVideo
             }
         }
 
-        public void SelectItem(ZTE.NetView.Module.IIDName item)
+        public void SelectItem(TORTAVIA.NetView.Module.IIDName item)
         {
            
         }
 
-        public ZTE.NetView.Module.IIDName TagConvertToItem(object tag)
+        public TORTAVIA.NetView.Module.IIDName TagConvertToItem(object tag)
         {
             throw new Exception("The method or operation is not implemented.");
         }

@@ -7,8 +7,8 @@ namespace SixteenVideo
 	/// </summary>
 	public interface IPlayMapListExplorer
 	{
-		event EventHandler<ZTE.NetView.AddIn.IDNameEventArgs> ItemSelected;
-		event EventHandler<ZTE.NetView.AddIn.IDNameEventArgs> ItemDoAction;
+		event EventHandler<TORTAVIA.NetView.AddIn.IDNameEventArgs> ItemSelected;
+		event EventHandler<TORTAVIA.NetView.AddIn.IDNameEventArgs> ItemDoAction;
 		void SaveSelectedPlayList();
 		void CreatePlayList();
 		void RemoveSelectedPlayList();

@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms.Layout;
-using ZTE.NetView.UI;
-using ZTE.NetView.Module.Entity;
+using TORTAVIA.NetView.UI;
+using TORTAVIA.NetView.Module.Entity;
 
 namespace SixteenVideo
 {

@@ -1,5 +1,5 @@
 using System;
-using ZTE.NetView.AddIn;
+using TORTAVIA.NetView.AddIn;
 
 namespace SixteenVideo
 {

@@ -58,7 +58,7 @@ namespace SixteenVideo
                 // With no layout set, the first layout pass falls back to the registered default
                 // layout.
                 if (m_CurrentLayout == null)
-                    m_CurrentLayout = ZTE.NetView.UI.LayoutOneRegister.Instance.GetLayout();
+                    m_CurrentLayout = TORTAVIA.NetView.UI.LayoutOneRegister.Instance.GetLayout();
                 return m_CurrentLayout;
             }
         }

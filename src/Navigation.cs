@@ -3,11 +3,11 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using ZTE.NetView.Module;
+using TORTAVIA.NetView.Module;
 using ICSharpCode.Core;
-using ZTE.NetView.AddIn;
+using TORTAVIA.NetView.AddIn;
 using MT.WindowsUI.NavigationPane;
-using ZTE.NetView.UI;
+using TORTAVIA.NetView.UI;
 
 namespace SixteenVideo
 {

@@ -1,12 +1,12 @@
 using System;
 using System.Text;
 using System.Windows.Forms;
-using ZTE.NetView.AddIn;
+using TORTAVIA.NetView.AddIn;
 using SixteenVideo;
 using System.Resources;
 using ICSharpCode.Core;
-using ZTE.NetView.Utility;
-using ZTE.NetView.Module.Entity;
+using TORTAVIA.NetView.Utility;
+using TORTAVIA.NetView.Module.Entity;
 
 namespace SixteenVideo
 {
@@ -141,7 +141,7 @@ namespace SixteenVideo
 		}
 		private PlayMapListExplorerControl pmec = new PlayMapListExplorerControl();
 
-		public void SelectItem(ZTE.NetView.Module.IIDName item)
+		public void SelectItem(TORTAVIA.NetView.Module.IIDName item)
 		{
 			
 		}
@@ -155,15 +155,15 @@ namespace SixteenVideo
 			m_title = ResourceService.GetString("ZTE.NetView.AddIn.SixteenVideo.PlayMapList.PlayMapList");
 		}
 
-		public ZTE.NetView.Module.IIDName TagConvertToItem(object tag)
+		public TORTAVIA.NetView.Module.IIDName TagConvertToItem(object tag)
 		{
 			foreach (TreeNode node in TreeViewHelper.GetAllNodes(pmec.treeview))
 			{
 				// Matches by reference, so it returns only the very tag object already held by a
 				// node, otherwise null.
-				if (node.Tag is ZTE.NetView.Module.IIDName && node.Tag == tag)
+				if (node.Tag is TORTAVIA.NetView.Module.IIDName && node.Tag == tag)
 				{
-					return node.Tag as ZTE.NetView.Module.IIDName;
+					return node.Tag as TORTAVIA.NetView.Module.IIDName;
 				}
 			}
 			return null;

@@ -52,9 +52,9 @@ namespace SixteenVideo
             // title, a hyphen and the first selected item's name, such as "title-Cam1". This
             // relies on vc.SelectedItems holding at least one item, which SelectItem only assigns
             // when something was selected.
-            if (this.NavigateBarButton != null && this.NavigateBarButton is MT.WindowsUI.NavigationPane.NavigateBarPanel)
+            if (this.NavigateBarButton != null && this.NavigateBarButton is SixteenVideo.NavigateBarPanel)
             {
-                (this.NavigateBarButton as MT.WindowsUI.NavigationPane.NavigateBarPanel).Caption = ResourceService.GetString("TORTAVIA.NetView.AddIn.SixteenVideo.RecordPlay") + "-" + vc.SelectedItems[0].Name;
+                (this.NavigateBarButton as SixteenVideo.NavigateBarPanel).Caption = ResourceService.GetString("TORTAVIA.NetView.AddIn.SixteenVideo.RecordPlay") + "-" + vc.SelectedItems[0].Name;
             }
         }
 

@@ -4,11 +4,11 @@ using System.Data;
 using System.Windows.Forms;
 using ICSharpCode.Core;
 using MT.WindowsUI.NavigationPane;
-using ZTE.NetView.UI;
-using ZTE.NetView.AddIn;
+using TORTAVIA.NetView.UI;
+using TORTAVIA.NetView.AddIn;
 using Strings = ICSharpCode.Core.StringParser;
 using System.Drawing;
-using ZTE.NetView.Proxy;
+using TORTAVIA.NetView.Proxy;
 using System.Collections;
 
 namespace SixteenVideo

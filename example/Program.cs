@@ -1,0 +1,28 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using ICSharpCode.Core;
+using ICSharpCode.SharpDevelop.Gui;
+
+namespace SixteenVideo.Example
+{
+    /// <summary>The host's start: settings folder, the add-in tree, the workbench window.</summary>
+    public static class Program
+    {
+        [STAThread]
+        public static void Main(string[] args)
+        {
+            Application.Run(Start(args));
+            PropertyService.Save();
+        }
+
+        /// <summary>args[0]: the properties folder (default: "properties" beside the program).</summary>
+        public static DefaultWorkbench Start(string[] args)
+        {
+            string baseDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            PropertyService.Load(args.Length > 0 ? args[0] : Path.Combine(baseDirectory, "properties"));
+            AddInTree.Load(Path.Combine(baseDirectory, "SixteenVideo.addin"));
+            return new DefaultWorkbench();
+        }
+    }
+}

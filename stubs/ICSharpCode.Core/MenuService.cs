@@ -1,0 +1,247 @@
+// Stand-in for ICSharpCode.Core's menu and tool bar services: turns the codons of an add-in tree
+// path into tool strip items (command items, check boxes, submenus, builders, separators) whose
+// conditions are evaluated against the owner each time the menu opens or the tool bar updates.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+namespace ICSharpCode.Core
+{
+    sealed class MenuItemDescriptor
+    {
+        public readonly object Caller;
+        public readonly Codon Codon;
+        public readonly ArrayList SubItems;
+
+        public MenuItemDescriptor(object caller, Codon codon, ArrayList subItems)
+        {
+            Caller = caller;
+            Codon = codon;
+            SubItems = subItems;
+        }
+    }
+
+    sealed class MenuItemDoozer : IDoozer
+    {
+        public bool HandleConditions { get { return true; } }
+        public object BuildItem(object caller, Codon codon, ArrayList subItems)
+        {
+            return new MenuItemDescriptor(caller, codon, subItems);
+        }
+    }
+
+    class MenuCommand : ToolStripMenuItem, IStatusUpdate
+    {
+        readonly MenuItemDescriptor descriptor;
+
+        public MenuCommand(MenuItemDescriptor descriptor)
+        {
+            this.descriptor = descriptor;
+            UpdateText();
+        }
+
+        protected override void OnClick(EventArgs e)
+        {
+            base.OnClick(e);
+            if (descriptor.Codon.Properties.Contains("class"))
+                MenuService.RunCommand(descriptor);
+        }
+
+        public void UpdateStatus()
+        {
+            ConditionFailedAction action = Condition.GetFailedAction(descriptor.Codon.Conditions, descriptor.Caller);
+            Visible = action != ConditionFailedAction.Exclude;
+            Enabled = action != ConditionFailedAction.Disable;
+        }
+
+        public void UpdateText()
+        {
+            Text = StringParser.Parse(descriptor.Codon.Properties["label"]);
+        }
+    }
+
+    public class MenuCheckBox : ToolStripMenuItem, IStatusUpdate
+    {
+        readonly MenuItemDescriptor descriptor;
+        ICheckableMenuCommand command;
+
+        public MenuCheckBox(string text) : base(text) { }
+
+        internal MenuCheckBox(MenuItemDescriptor descriptor)
+        {
+            this.descriptor = descriptor;
+            UpdateText();
+        }
+
+        public object Caller { get { return descriptor == null ? null : descriptor.Caller; } }
+
+        ICheckableMenuCommand Command
+        {
+            get
+            {
+                if (command == null && descriptor != null)
+                {
+                    command = (ICheckableMenuCommand)descriptor.Codon.AddIn.CreateObject(descriptor.Codon.Properties["class"]);
+                    command.Owner = this;
+                }
+                return command;
+            }
+        }
+
+        protected override void OnClick(EventArgs e)
+        {
+            base.OnClick(e);
+            if (Command != null)
+            {
+                Command.Run();
+                Checked = Command.IsChecked;
+            }
+        }
+
+        public void UpdateStatus()
+        {
+            if (descriptor == null)
+                return;
+            ConditionFailedAction action = Condition.GetFailedAction(descriptor.Codon.Conditions, descriptor.Caller);
+            Visible = action != ConditionFailedAction.Exclude;
+            Enabled = action != ConditionFailedAction.Disable;
+            Checked = Command.IsChecked;
+        }
+
+        public void UpdateText()
+        {
+            if (descriptor != null)
+                Text = StringParser.Parse(descriptor.Codon.Properties["label"]);
+        }
+    }
+
+    class ToolBarCommand : ToolStripButton, IStatusUpdate
+    {
+        readonly MenuItemDescriptor descriptor;
+
+        public ToolBarCommand(MenuItemDescriptor descriptor)
+        {
+            this.descriptor = descriptor;
+            if (descriptor.Codon.Properties.Contains("icon"))
+                Image = ResourceService.GetBitmap(descriptor.Codon.Properties["icon"]);
+            UpdateText();
+        }
+
+        protected override void OnClick(EventArgs e)
+        {
+            base.OnClick(e);
+            MenuService.RunCommand(descriptor);
+        }
+
+        public void UpdateStatus()
+        {
+            ConditionFailedAction action = Condition.GetFailedAction(descriptor.Codon.Conditions, descriptor.Caller);
+            Visible = action != ConditionFailedAction.Exclude;
+            Enabled = action != ConditionFailedAction.Disable;
+        }
+
+        public void UpdateText()
+        {
+            Text = StringParser.Parse(descriptor.Codon.Properties["label"]);
+            ToolTipText = StringParser.Parse(descriptor.Codon.Properties["tooltip"]);
+        }
+    }
+
+    public static class MenuService
+    {
+        internal static void RunCommand(MenuItemDescriptor descriptor)
+        {
+            ICommand command = (ICommand)descriptor.Codon.AddIn.CreateObject(descriptor.Codon.Properties["class"]);
+            if (command == null)
+                return;
+            command.Owner = descriptor.Caller;
+            command.Run();
+        }
+
+        public static ToolStripItem[] CreateMenuItems(IEnumerable descriptors)
+        {
+            List<ToolStripItem> items = new List<ToolStripItem>();
+            foreach (MenuItemDescriptor descriptor in descriptors)
+            {
+                Codon codon = descriptor.Codon;
+                switch (codon.Properties["type"])
+                {
+                    case "Separator":
+                        items.Add(new ToolStripSeparator());
+                        break;
+                    case "CheckBox":
+                        items.Add(new MenuCheckBox(descriptor));
+                        break;
+                    case "Builder":
+                        if (Condition.GetFailedAction(codon.Conditions, descriptor.Caller) == ConditionFailedAction.Exclude)
+                            break;
+                        ISubmenuBuilder builder = (ISubmenuBuilder)codon.AddIn.CreateObject(codon.Properties["class"]);
+                        foreach (ToolStripItem item in builder.BuildSubmenu(codon, descriptor.Caller))
+                            if (item != null)
+                                items.Add(item);
+                        break;
+                    case "Menu":
+                        ToolStripMenuItem menu = new MenuCommand(descriptor);
+                        Fill(menu.DropDown, descriptor.SubItems);
+                        items.Add(menu);
+                        break;
+                    default:
+                        items.Add(new MenuCommand(descriptor));
+                        break;
+                }
+            }
+            return items.ToArray();
+        }
+
+        /// <summary>Fills the drop down now and again each time it opens.</summary>
+        internal static void Fill(ToolStripDropDown dropDown, ArrayList descriptors)
+        {
+            Refill(dropDown.Items, descriptors);
+            dropDown.Opening += delegate { Refill(dropDown.Items, descriptors); };
+        }
+
+        static void Refill(ToolStripItemCollection items, ArrayList descriptors)
+        {
+            items.Clear();
+            items.AddRange(CreateMenuItems(descriptors));
+            UpdateStatus(items);
+        }
+
+        internal static void UpdateStatus(ToolStripItemCollection items)
+        {
+            foreach (ToolStripItem item in items)
+                if (item is IStatusUpdate)
+                    (item as IStatusUpdate).UpdateStatus();
+        }
+
+        public static ContextMenuStrip CreateContextMenu(object owner, string addInTreePath)
+        {
+            ContextMenuStrip menu = new ContextMenuStrip();
+            Fill(menu, AddInTree.BuildItems(addInTreePath, owner, false));
+            return menu;
+        }
+    }
+
+    public static class ToolbarService
+    {
+        public static ToolStrip[] CreateToolbars(object owner, string addInTreePath)
+        {
+            List<ToolStrip> toolBars = new List<ToolStrip>();
+            foreach (MenuItemDescriptor toolBar in AddInTree.BuildItems(addInTreePath, owner, false))
+            {
+                ToolStrip strip = new ToolStrip();
+                foreach (MenuItemDescriptor descriptor in toolBar.SubItems)
+                    strip.Items.Add(descriptor.Codon.Properties["type"] == "Separator" ? (ToolStripItem)new ToolStripSeparator() : new ToolBarCommand(descriptor));
+                UpdateToolbar(strip);
+                toolBars.Add(strip);
+            }
+            return toolBars.ToArray();
+        }
+
+        public static void UpdateToolbar(ToolStrip toolStrip)
+        {
+            MenuService.UpdateStatus(toolStrip.Items);
+        }
+    }
+}

@@ -1,0 +1,45 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using ICSharpCode.SharpDevelop.Gui;
+using Xunit;
+
+namespace SixteenVideo.Tests
+{
+    /// <summary>The example host started once for the whole run, on a fresh settings folder.</summary>
+    static class Host
+    {
+        static DefaultWorkbench workbench;
+
+        public static DefaultWorkbench Workbench
+        {
+            get
+            {
+                if (workbench == null)
+                    Ui.Run(() =>
+                    {
+                        string folder = Path.Combine(Path.GetTempPath(), "sixteenvideo-tests-" + Guid.NewGuid().ToString("N"));
+                        workbench = Example.Program.Start(new[] { folder });
+                        workbench.Show();
+                    });
+                return workbench;
+            }
+        }
+    }
+
+    public class HostTests
+    {
+        [Fact]
+        public void StartShowsTheWorkbenchWithTheAddInMenu()
+        {
+            DefaultWorkbench workbench = Host.Workbench;
+            Ui.Run(() =>
+            {
+                Assert.True(workbench.Visible);
+                string[] menus = workbench.MainMenu.Items.Cast<ToolStripItem>().Select(i => i.Text).ToArray();
+                Assert.Contains("TORTAVIA.NetView.Zxvnms.SixteenVideo.Video", menus);
+            });
+        }
+    }
+}
