@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using ICSharpCode.Core;
 using System.CodeDom.Compiler;
-using ICSharpCode.Core.Services;
 using TORTAVIA.NetView.Module.WatchView;
 using TORTAVIA.NetView.Module.Entity;
 using TORTAVIA.NetView.Module;

@@ -84,3 +84,102 @@ namespace TORTAVIA.NetView.UI
         public override LayoutEngine GetLayout() { return new AbstractLayoutEngine("LayoutOne", 1, 1, Rectangle.Empty); }
     }
 }
+
+namespace TORTAVIA.NetView.UI
+{
+    public sealed class LayoutFourRegister : LayoutRegister
+    {
+        public static readonly LayoutFourRegister Instance = new LayoutFourRegister();
+        public override LayoutEngine GetLayout() { return new AbstractLayoutEngine("LayoutFour", 2, 2, Rectangle.Empty); }
+    }
+
+    public sealed class LayoutSixRegister : LayoutRegister
+    {
+        public static readonly LayoutSixRegister Instance = new LayoutSixRegister();
+        public override LayoutEngine GetLayout() { return new AbstractLayoutEngine("LayoutSix", 3, 3, new Rectangle(0, 0, 2, 2)); }
+    }
+
+    public sealed class LayoutEightRegister : LayoutRegister
+    {
+        public static readonly LayoutEightRegister Instance = new LayoutEightRegister();
+        public override LayoutEngine GetLayout() { return new AbstractLayoutEngine("LayoutEight", 4, 4, new Rectangle(0, 0, 3, 3)); }
+    }
+
+    public sealed class LayoutNineRegister : LayoutRegister
+    {
+        public static readonly LayoutNineRegister Instance = new LayoutNineRegister();
+        public override LayoutEngine GetLayout() { return new AbstractLayoutEngine("LayoutNine", 3, 3, Rectangle.Empty); }
+    }
+
+    public sealed class LayoutThirteenRegister : LayoutRegister
+    {
+        public static readonly LayoutThirteenRegister Instance = new LayoutThirteenRegister();
+        public override LayoutEngine GetLayout() { return new AbstractLayoutEngine("LayoutThirteen", 4, 4, new Rectangle(1, 1, 2, 2)); }
+    }
+
+    public sealed class LayoutSixteenRegister : LayoutRegister
+    {
+        public static readonly LayoutSixteenRegister Instance = new LayoutSixteenRegister();
+        public override LayoutEngine GetLayout() { return new AbstractLayoutEngine("LayoutSixteen", 4, 4, Rectangle.Empty); }
+    }
+
+    public sealed class LayoutWideThreeRegister : LayoutRegister
+    {
+        public static readonly LayoutWideThreeRegister Instance = new LayoutWideThreeRegister();
+        public override LayoutEngine GetLayout() { return new AbstractLayoutEngine("LayoutWideThree", 3, 1, Rectangle.Empty); }
+    }
+
+    public sealed class LayoutWideFourRegister : LayoutRegister
+    {
+        public static readonly LayoutWideFourRegister Instance = new LayoutWideFourRegister();
+        public override LayoutEngine GetLayout() { return new AbstractLayoutEngine("LayoutWideFour", 4, 1, Rectangle.Empty); }
+    }
+
+    public sealed class LayoutWideSixRegister : LayoutRegister
+    {
+        public static readonly LayoutWideSixRegister Instance = new LayoutWideSixRegister();
+        public override LayoutEngine GetLayout() { return new AbstractLayoutEngine("LayoutWideSix", 3, 2, Rectangle.Empty); }
+    }
+
+    public sealed class LayoutWideSevenRegister : LayoutRegister
+    {
+        public static readonly LayoutWideSevenRegister Instance = new LayoutWideSevenRegister();
+        public override LayoutEngine GetLayout() { return new AbstractLayoutEngine("LayoutWideSeven", 4, 3, new Rectangle(0, 0, 3, 3)); }
+    }
+
+    public sealed class LayoutWideNineRegister : LayoutRegister
+    {
+        public static readonly LayoutWideNineRegister Instance = new LayoutWideNineRegister();
+        public override LayoutEngine GetLayout() { return new AbstractLayoutEngine("LayoutWideNine", 4, 3, new Rectangle(0, 0, 2, 2)); }
+    }
+
+    public sealed class LayoutWideTwelveRegister : LayoutRegister
+    {
+        public static readonly LayoutWideTwelveRegister Instance = new LayoutWideTwelveRegister();
+        public override LayoutEngine GetLayout() { return new AbstractLayoutEngine("LayoutWideTwelve", 4, 3, Rectangle.Empty); }
+    }
+
+    public sealed class LayoutWideFifteenRegister : LayoutRegister
+    {
+        public static readonly LayoutWideFifteenRegister Instance = new LayoutWideFifteenRegister();
+        public override LayoutEngine GetLayout() { return new AbstractLayoutEngine("LayoutWideFifteen", 5, 3, Rectangle.Empty); }
+    }
+
+    /// <summary>The layouts offered in normal and in wide screen mode, smallest first.</summary>
+    public static class LayoutServices
+    {
+        public static readonly List<LayoutEngine> NormalLayouts = new List<LayoutEngine>
+        {
+            LayoutOneRegister.Instance.GetLayout(), LayoutFourRegister.Instance.GetLayout(), LayoutSixRegister.Instance.GetLayout(),
+            LayoutEightRegister.Instance.GetLayout(), LayoutNineRegister.Instance.GetLayout(), LayoutThirteenRegister.Instance.GetLayout(),
+            LayoutSixteenRegister.Instance.GetLayout(),
+        };
+
+        public static readonly List<LayoutEngine> WideLayouts = new List<LayoutEngine>
+        {
+            LayoutWideThreeRegister.Instance.GetLayout(), LayoutWideFourRegister.Instance.GetLayout(), LayoutWideSixRegister.Instance.GetLayout(),
+            LayoutWideSevenRegister.Instance.GetLayout(), LayoutWideNineRegister.Instance.GetLayout(), LayoutWideTwelveRegister.Instance.GetLayout(),
+            LayoutWideFifteenRegister.Instance.GetLayout(),
+        };
+    }
+}

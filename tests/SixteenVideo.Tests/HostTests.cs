@@ -20,7 +20,7 @@ namespace SixteenVideo.Tests
                     Ui.Run(() =>
                     {
                         string folder = Path.Combine(Path.GetTempPath(), "sixteenvideo-tests-" + Guid.NewGuid().ToString("N"));
-                        workbench = Example.Program.Start(new[] { folder });
+                        workbench = Example.Program.Start(new[] { folder, Data.Write(Data.Server) });
                         workbench.Show();
                     });
                 return workbench;

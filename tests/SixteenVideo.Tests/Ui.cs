@@ -44,6 +44,43 @@ namespace SixteenVideo.Tests
                 throw new TargetInvocationException(error.Message, error);
         }
 
+        static void Invoke(Control control, string method, EventArgs e)
+        {
+            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
+        }
+
+        public static void MouseDown(Control control, MouseButtons button, int clicks, System.Drawing.Point at)
+        {
+            Invoke(control, "OnMouseDown", new MouseEventArgs(button, clicks, at.X, at.Y, 0));
+        }
+
+        public static void Key(Control control, Keys keys)
+        {
+            Invoke(control, "OnKeyDown", new KeyEventArgs(keys));
+        }
+
+        /// <summary>The menu item with that text, searched through the submenus.</summary>
+        public static ToolStripItem Item(ToolStripItemCollection items, string text)
+        {
+            foreach (ToolStripItem item in items)
+            {
+                if (item.Text == text)
+                    return item;
+                ToolStripMenuItem menu = item as ToolStripMenuItem;
+                ToolStripItem found = menu == null ? null : Item(menu.DropDownItems, text);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
+        /// <summary>Opens the menu (so its items are built and their conditions evaluated) and returns it.</summary>
+        public static ContextMenuStrip Open(ContextMenuStrip menu)
+        {
+            typeof(ToolStripDropDown).GetMethod("OnOpening", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(menu, new object[] { new System.ComponentModel.CancelEventArgs() });
+            return menu;
+        }
+
         public static void Click(Control control)
         {
             typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });

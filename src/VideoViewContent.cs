@@ -1,0 +1,120 @@
+using System;
+using System.Windows.Forms;
+using ICSharpCode.SharpDevelop.Gui;
+using TORTAVIA.NetView.AddIn;
+using TORTAVIA.NetView.Module.Entity;
+
+namespace SixteenVideo
+{
+    /// <summary>
+    /// The sixteen-window view as a workbench view content. One instance at a time: made on first
+    /// use, and again after its window was closed.
+    /// </summary>
+    public class VideoViewContent : AbstractBaseViewContent
+    {
+        static VideoViewContent m_Instance;
+        ViewControl m_ViewControl = new ViewControl();
+
+        public static VideoViewContent Instance
+        {
+            get
+            {
+                if (m_Instance == null)
+                    m_Instance = new VideoViewContent();
+                return m_Instance;
+            }
+        }
+
+        VideoViewContent()
+        {
+            TitleName = "${res:TORTAVIA.NetView.Zxvnms.SixteenVideo.Video}";
+        }
+
+        public override Control Control
+        {
+            get { return m_ViewControl; }
+        }
+
+        public IViewGroup ViewGroup
+        {
+            get { return m_ViewControl.ViewGroup; }
+        }
+
+        public Explorer Explorer
+        {
+            get { return m_ViewControl.Explorer; }
+        }
+
+        public override void Dispose()
+        {
+            if (m_Instance == this)
+                m_Instance = null;
+            m_ViewControl.Explorer.Dispose();
+            m_ViewControl.Dispose();
+        }
+    }
+
+    /// <summary>
+    /// The explorer on the left, the video group in the centre and the navigation pane on the
+    /// right. The group sits three parents below this control (split container, panel, group).
+    /// </summary>
+    public class ViewControl : UserControl
+    {
+        SplitContainer m_Split = new SplitContainer();
+        Explorer m_Explorer = new Explorer();
+        ViewGroup m_ViewGroup = new ViewGroup();
+        WorkArea m_WorkArea = new WorkArea();
+
+        public ViewControl()
+        {
+            m_Split.Dock = DockStyle.Fill;
+            m_Split.FixedPanel = FixedPanel.Panel1;
+            m_Explorer.Dock = DockStyle.Fill;
+            m_Split.Panel1.Controls.Add(m_Explorer);
+            m_ViewGroup.Dock = DockStyle.Fill;
+            m_Split.Panel2.Controls.Add(m_ViewGroup);
+            Controls.Add(m_Split);
+
+            m_Explorer.ItemDoAction += new EventHandler<IDNameEventArgs>(Explorer_ItemDoAction);
+            foreach (IWorkAreaControl control in m_WorkArea.WorkAreaControls)
+            {
+                m_Explorer.ItemDoAction += new EventHandler<IDNameEventArgs>(control.OnExplorerDoAction);
+                m_Explorer.ItemSelected += new EventHandler<IDNameEventArgs>(control.OnExplorerSelected);
+            }
+        }
+
+        void Explorer_ItemDoAction(object sender, IDNameEventArgs e)
+        {
+            CameraDevice camera = e.Item as CameraDevice;
+            if (camera != null)
+                m_ViewGroup.Play(camera);
+        }
+
+        public IViewGroup ViewGroup
+        {
+            get { return m_ViewGroup; }
+        }
+
+        public Explorer Explorer
+        {
+            get { return m_Explorer; }
+        }
+
+        public WorkArea WorkArea
+        {
+            get { return m_WorkArea; }
+        }
+
+        public bool IsShowDeviceTree
+        {
+            get { return !m_Split.Panel1Collapsed; }
+            set { m_Split.Panel1Collapsed = !value; }
+        }
+
+        /// <summary>Switches between the layout with the side panes and the video grid alone.</summary>
+        public void ChangeLayout()
+        {
+            IsShowDeviceTree = !IsShowDeviceTree;
+        }
+    }
+}
