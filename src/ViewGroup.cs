@@ -132,21 +132,22 @@ namespace SixteenVideo
         }
 
         /// <summary>
-        /// Plays in the selected window when it is free, else in the first free window of the
-        /// layout that the play queue may use, else in the selected (or first) window.
+        /// Plays in the selected window when it is free, else in the first free window that the
+        /// play queue may use, else in the selected (or first) window; the layout grows to show it.
         /// </summary>
         ControlViewPlay TargetWindow()
         {
-            ControlViewPlay selected = m_Manager.SelectedPlay;
-            if (selected != null && !selected.IsPlaying)
-                return selected;
-            foreach (Control control in ((ILayout)CurrentLayout).Controls)
-            {
-                ControlViewPlay play = (ControlViewPlay)control;
-                if (!play.IsPlaying && !QueueManager.ExcludeList.Contains(play.VideoNo))
-                    return play;
-            }
-            return selected ?? (ControlViewPlay)m_Manager.Controls[0];
+            ControlViewPlay target = m_Manager.SelectedPlay;
+            if (target == null || target.IsPlaying)
+                foreach (ControlViewPlay play in m_Manager.Controls)
+                    if (!play.IsPlaying && !QueueManager.ExcludeList.Contains(play.VideoNo))
+                    {
+                        target = play;
+                        break;
+                    }
+            target = target ?? (ControlViewPlay)m_Manager.Controls[0];
+            m_Manager.StrategyManager.GotoLayout(target);
+            return target;
         }
 
         public IPlay Play(CameraDevice cameradevice)
@@ -154,7 +155,6 @@ namespace SixteenVideo
             ControlViewPlay play = TargetWindow();
             Raise(BeforePlayAction, play);
             play.Play(cameradevice);
-            m_Manager.SelectedPlay = play;
             return play;
         }
 
@@ -163,7 +163,6 @@ namespace SixteenVideo
             ControlViewPlay play = TargetWindow();
             Raise(BeforePlayAction, play);
             play.Play(VideoFile);
-            m_Manager.SelectedPlay = play;
             return play;
         }
 

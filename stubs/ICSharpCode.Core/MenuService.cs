@@ -161,10 +161,25 @@ namespace ICSharpCode.Core
 
         public static ToolStripItem[] CreateMenuItems(IEnumerable descriptors)
         {
+            return CreateMenuItems(descriptors, true);
+        }
+
+        /// <summary>
+        /// Builders (and the commands behind check boxes) run only when a menu opens, since they
+        /// may ask for the very control whose menu is being made.
+        /// </summary>
+        static ToolStripItem[] CreateMenuItems(IEnumerable descriptors, bool opening, Dictionary<MenuItemDescriptor, ToolStripItem> made = null)
+        {
             List<ToolStripItem> items = new List<ToolStripItem>();
             foreach (MenuItemDescriptor descriptor in descriptors)
             {
                 Codon codon = descriptor.Codon;
+                ToolStripItem old;
+                if (made != null && made.TryGetValue(descriptor, out old))
+                {
+                    items.Add(old);
+                    continue;
+                }
                 switch (codon.Properties["type"])
                 {
                     case "Separator":
@@ -174,7 +189,7 @@ namespace ICSharpCode.Core
                         items.Add(new MenuCheckBox(descriptor));
                         break;
                     case "Builder":
-                        if (Condition.GetFailedAction(codon.Conditions, descriptor.Caller) == ConditionFailedAction.Exclude)
+                        if (!opening || Condition.GetFailedAction(codon.Conditions, descriptor.Caller) == ConditionFailedAction.Exclude)
                             break;
                         ISubmenuBuilder builder = (ISubmenuBuilder)codon.AddIn.CreateObject(codon.Properties["class"]);
                         foreach (ToolStripItem item in builder.BuildSubmenu(codon, descriptor.Caller))
@@ -183,29 +198,36 @@ namespace ICSharpCode.Core
                         break;
                     case "Menu":
                         ToolStripMenuItem menu = new MenuCommand(descriptor);
-                        Fill(menu.DropDown, descriptor.SubItems);
+                        Fill(menu.DropDown, descriptor.SubItems, opening);
                         items.Add(menu);
                         break;
                     default:
                         items.Add(new MenuCommand(descriptor));
                         break;
                 }
+                if (made != null && codon.Properties["type"] != "Builder")
+                    made[descriptor] = items[items.Count - 1];
             }
             return items.ToArray();
         }
 
-        /// <summary>Fills the drop down now and again each time it opens.</summary>
-        internal static void Fill(ToolStripDropDown dropDown, ArrayList descriptors)
+        /// <summary>
+        /// Fills the drop down now; each time it opens, the builders run again and every item's
+        /// status is updated (the other items, and the commands behind them, are kept).
+        /// </summary>
+        internal static void Fill(ToolStripDropDown dropDown, ArrayList descriptors, bool opening)
         {
-            Refill(dropDown.Items, descriptors);
-            dropDown.Opening += delegate { Refill(dropDown.Items, descriptors); };
+            Dictionary<MenuItemDescriptor, ToolStripItem> made = new Dictionary<MenuItemDescriptor, ToolStripItem>();
+            Refill(dropDown.Items, descriptors, opening, made);
+            dropDown.Opening += delegate { Refill(dropDown.Items, descriptors, true, made); };
         }
 
-        static void Refill(ToolStripItemCollection items, ArrayList descriptors)
+        static void Refill(ToolStripItemCollection items, ArrayList descriptors, bool opening, Dictionary<MenuItemDescriptor, ToolStripItem> made)
         {
             items.Clear();
-            items.AddRange(CreateMenuItems(descriptors));
-            UpdateStatus(items);
+            items.AddRange(CreateMenuItems(descriptors, opening, made));
+            if (opening)
+                UpdateStatus(items);
         }
 
         internal static void UpdateStatus(ToolStripItemCollection items)
@@ -218,7 +240,7 @@ namespace ICSharpCode.Core
         public static ContextMenuStrip CreateContextMenu(object owner, string addInTreePath)
         {
             ContextMenuStrip menu = new ContextMenuStrip();
-            Fill(menu, AddInTree.BuildItems(addInTreePath, owner, false));
+            Fill(menu, AddInTree.BuildItems(addInTreePath, owner, false), false);
             return menu;
         }
     }

@@ -117,6 +117,8 @@ namespace ICSharpCode.SharpDevelop.Gui
 
             public bool CloseWindow(bool force)
             {
+                // Focus leaves the page first: Mono's tab control fails when the focused page goes.
+                workbench.tabs.Focus();
                 workbench.tabs.TabPages.Remove(page);
                 workbench.viewContents.Remove(content);
                 if (CloseEvent != null)
