@@ -67,8 +67,11 @@ namespace SixteenVideo
 
         public ViewControl()
         {
+            Size = new System.Drawing.Size(1000, 700);
+            m_Split.Size = Size;
             m_Split.Dock = DockStyle.Fill;
             m_Split.FixedPanel = FixedPanel.Panel1;
+            m_Split.SplitterDistance = 220;
             m_Explorer.Dock = DockStyle.Fill;
             m_Split.Panel1.Controls.Add(m_Explorer);
             m_ViewGroup.Dock = DockStyle.Fill;
