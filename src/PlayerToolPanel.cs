@@ -1102,6 +1102,7 @@ namespace SixteenVideo
                     if (fileName != string.Empty)
                     {
                         play.SavePicture(fileName);
+                        ShowSaved(fileName);
                     }
                 }
                 catch (Exception ex)
@@ -1138,6 +1139,7 @@ namespace SixteenVideo
                    if (fileName != string.Empty)
                     {
                         play.StartRecordVideo(fileName);
+                        m_RecordFile = fileName;
                     }
                 }
                 catch (Exception ex)
@@ -1158,6 +1160,20 @@ namespace SixteenVideo
                 // Unlike capture and record, this call has no try block, so an exception from
                 // StopRecordVideo reaches the click dispatcher.
                 GroupPlay.SelectedItems[0].StopRecordVideo();
+                ShowSaved(m_RecordFile);
+            }
+        }
+
+        string m_RecordFile;
+
+        /// <summary>Shows the "file saved" dialog for the file, unless the user turned it off.</summary>
+        void ShowSaved(string fileName)
+        {
+            if (VideoConfigService.ShowTooltipForm)
+            {
+                TooltipForm.Instance.FileName = fileName;
+                TooltipForm.Instance.NotShowNextTime = false;
+                TooltipForm.Instance.Show();
             }
         }
 

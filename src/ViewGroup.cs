@@ -10,7 +10,7 @@ namespace SixteenVideo
 {
     /// <summary>
     /// The group of video windows over the framework's ViewPlayManager, which sits three parents
-    /// below it (split container, panel, manager) under the tool bar.
+    /// below it (split container, panel, manager) under the PlayerToolPanel.
     /// </summary>
     public class ViewGroup : Control, IViewGroup
     {
@@ -23,10 +23,15 @@ namespace SixteenVideo
 
         public ViewGroup()
         {
+            PlayerToolPanel toolPanel = new PlayerToolPanel();
+            toolPanel.Dock = DockStyle.Fill;
+            m_Split.Size = new System.Drawing.Size(800, 600);
             m_Split.Dock = DockStyle.Fill;
             m_Split.Orientation = Orientation.Horizontal;
             m_Split.FixedPanel = FixedPanel.Panel1;
-            m_Split.Panel1Collapsed = true;
+            m_Split.IsSplitterFixed = true;
+            m_Split.SplitterDistance = toolPanel.Height;
+            m_Split.Panel1.Controls.Add(toolPanel);
             m_Manager.Dock = DockStyle.Fill;
             m_Split.Panel2.Controls.Add(m_Manager);
             Controls.Add(m_Split);
