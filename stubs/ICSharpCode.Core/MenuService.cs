@@ -50,9 +50,7 @@ namespace ICSharpCode.Core
 
         public void UpdateStatus()
         {
-            ConditionFailedAction action = Condition.GetFailedAction(descriptor.Codon.Conditions, descriptor.Caller);
-            Visible = action != ConditionFailedAction.Exclude;
-            Enabled = action != ConditionFailedAction.Disable;
+            MenuService.ApplyConditions(this, descriptor);
         }
 
         public void UpdateText()
@@ -103,9 +101,7 @@ namespace ICSharpCode.Core
         {
             if (descriptor == null)
                 return;
-            ConditionFailedAction action = Condition.GetFailedAction(descriptor.Codon.Conditions, descriptor.Caller);
-            Visible = action != ConditionFailedAction.Exclude;
-            Enabled = action != ConditionFailedAction.Disable;
+            MenuService.ApplyConditions(this, descriptor);
             Checked = Command.IsChecked;
         }
 
@@ -136,9 +132,7 @@ namespace ICSharpCode.Core
 
         public void UpdateStatus()
         {
-            ConditionFailedAction action = Condition.GetFailedAction(descriptor.Codon.Conditions, descriptor.Caller);
-            Visible = action != ConditionFailedAction.Exclude;
-            Enabled = action != ConditionFailedAction.Disable;
+            MenuService.ApplyConditions(this, descriptor);
         }
 
         public void UpdateText()
@@ -150,6 +144,14 @@ namespace ICSharpCode.Core
 
     public static class MenuService
     {
+        /// <summary>Hides (Exclude) or disables (Disable) the item when one of its conditions fails.</summary>
+        internal static void ApplyConditions(ToolStripItem item, MenuItemDescriptor descriptor)
+        {
+            ConditionFailedAction action = Condition.GetFailedAction(descriptor.Codon.Conditions, descriptor.Caller);
+            item.Visible = action != ConditionFailedAction.Exclude;
+            item.Enabled = action != ConditionFailedAction.Disable;
+        }
+
         internal static void RunCommand(MenuItemDescriptor descriptor)
         {
             ICommand command = (ICommand)descriptor.Codon.AddIn.CreateObject(descriptor.Codon.Properties["class"]);
