@@ -139,11 +139,6 @@ namespace TORTAVIA.NetView.Module
             ModuleManager.Instance.OnRouteDeviceRefrsh(this);
         }
 
-        internal void LoadLocal()
-        {
-            LoadDevice();
-        }
-
         public override string ToString() { return RouteName; }
     }
 
@@ -277,7 +272,7 @@ namespace TORTAVIA.NetView.Module
             instance.Context.User = new User((XmlElement)server.SelectSingleNode("User"));
             instance.CenterServer = new CenterServer(server.GetAttribute("centerServer"));
             instance.LocalRoute = new Route((XmlElement)server.SelectSingleNode("Route"));
-            instance.LocalRoute.LoadLocal();
+            instance.LocalRoute.LoadDevice();
             instance.Categories = new List<Category>();
             foreach (XmlElement c in server.SelectNodes("Route/Category"))
                 instance.Categories.Add(new Category(c, instance.items));

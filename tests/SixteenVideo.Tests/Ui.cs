@@ -75,7 +75,7 @@ namespace SixteenVideo.Tests
         }
 
         /// <summary>Opens the menu (so its items are built and their conditions evaluated) and returns it.</summary>
-        public static ContextMenuStrip Open(ContextMenuStrip menu)
+        public static T Open<T>(T menu) where T : ToolStripDropDown
         {
             typeof(ToolStripDropDown).GetMethod("OnOpening", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(menu, new object[] { new System.ComponentModel.CancelEventArgs() });
             return menu;

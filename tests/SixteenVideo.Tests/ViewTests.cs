@@ -157,7 +157,7 @@ namespace SixteenVideo.Tests
 
                 Ui.Open(menu);
                 ToolStripMenuItem views = (ToolStripMenuItem)Ui.Item(menu.Items, "Explorer views");
-                typeof(ToolStripDropDown).GetMethod("OnOpening", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(views.DropDown, new object[] { new System.ComponentModel.CancelEventArgs() });
+                Ui.Open(views.DropDown);
                 Assert.Equal(new[] { "TORTAVIA.NetView.Zxvnms.DeviceRelation.Classical", "分类浏览" }, views.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text));
                 Assert.True(((ToolStripMenuItem)views.DropDownItems[0]).Checked);
                 views.DropDownItems[1].PerformClick();
