@@ -12,11 +12,31 @@ namespace SixteenVideo.Tests
 {
     public class PlayerToolPanelTests
     {
-        static Control Button(VideoViewContent view, string name)
+        static PlayerToolPanel Panel(VideoViewContent view)
         {
             SplitContainer split = ((Control)view.ViewGroup).Controls.OfType<SplitContainer>().Single();
-            PlayerToolPanel panel = split.Panel1.Controls.OfType<PlayerToolPanel>().Single();
-            return (Control)typeof(PlayerToolPanel).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panel);
+            return split.Panel1.Controls.OfType<PlayerToolPanel>().Single();
+        }
+
+        static Control Button(VideoViewContent view, string name)
+        {
+            return Field(Panel(view), name);
+        }
+
+        internal static Control Field(object owner, string name)
+        {
+            return (Control)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        /// <summary>What the panel's one-second timer does.</summary>
+        static void Tick(VideoViewContent view)
+        {
+            typeof(PlayerToolPanel).GetMethod("UpdateToolBar", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Panel(view), null);
+        }
+
+        static string NewFolder(string name)
+        {
+            return Path.Combine(Path.GetTempPath(), "sixteenvideo-" + name + "-" + System.Guid.NewGuid().ToString("N"));
         }
 
         [Fact]
@@ -31,6 +51,73 @@ namespace SixteenVideo.Tests
                 Assert.True(Host.Workbench.FullScreen);
                 Ui.Click(Button(view, "Back"));
                 Assert.False(Host.Workbench.FullScreen);
+
+                view.ViewGroup.ScreenMode = ScreenMode.Wide;
+                Tick(view);
+                Assert.False(Button(view, "NineWindows").Visible);
+                Assert.True(Button(view, "WideThree").Visible);
+                Ui.Click(Button(view, "WideThree"));
+                Assert.Equal("LayoutWideThree", ((AbstractLayoutEngine)view.ViewGroup.CurrentLayout).ID);
+                view.ViewGroup.ScreenMode = ScreenMode.Normal;
+            });
+        }
+
+        [Fact]
+        public void TheTimerFollowsPlayingRecordingAndPatrolling()
+        {
+            Ui.Run(() =>
+            {
+                VideoViewContent view = ViewTests.OpenView();
+                Tick(view);
+                Assert.False(Button(view, "CaptureBt").Enabled);
+                Assert.False(Button(view, "RecordBt").Enabled);
+                Assert.False(Button(view, "TPNotAuto").Visible);
+
+                view.ViewGroup.Play((CameraDevice)ModuleManager.Instance.GetItem("c1"));
+                view.ViewGroup.SelectedItems[0].StartRecordVideo(Path.GetTempFileName());
+                Tick(view);
+                Assert.True(Button(view, "CaptureBt").Enabled);
+                Assert.False(Button(view, "RecordBt").Visible);
+                Assert.True(Button(view, "StopRecordBt").Visible);
+                view.ViewGroup.SelectedItems[0].StopRecordVideo();
+
+                ViewPlayManager manager = view.ViewGroup.Manager;
+                manager.StartPatrolor(ModuleManager.Instance.RootOffice.GetItems<CameraDevice>(), false);
+                Tick(view);
+                Assert.True(Button(view, "TPNotAuto").Visible);
+                Assert.True(Button(view, "TPPageDown").Enabled);
+                Ui.Click(Button(view, "TPNotAuto"));
+                Assert.True(manager.IsAutoFlip);
+                Tick(view);
+                Assert.False(Button(view, "TPPageDown").Enabled);
+                Ui.Click(Button(view, "TPNotAuto"));
+                string first = ((IViewPlay)manager.SelectedPlay.Player).CameraDevice.ID;
+                Ui.Click(Button(view, "TPPageDown"));
+                Assert.NotEqual(first, ((IViewPlay)manager.SelectedPlay.Player).CameraDevice.ID);
+                Ui.Click(Button(view, "TPPageUp"));
+                Assert.Equal(first, ((IViewPlay)manager.SelectedPlay.Player).CameraDevice.ID);
+                manager.StopPatrolor();
+                Tick(view);
+                Assert.False(Button(view, "TPPageUp").Visible);
+            });
+        }
+
+        [Fact]
+        public void CaptureWithNoWindowSelectedDoesNothingAndTheVolumeButtonOpensTheSlider()
+        {
+            Ui.Run(() =>
+            {
+                VideoViewContent view = ViewTests.OpenView();
+                string pictures = NewFolder("pictures");
+                VideoConfigService.ManualPictureSavePath = pictures;
+                view.ViewGroup.Play((CameraDevice)ModuleManager.Instance.GetItem("c1"));
+                view.ViewGroup.Manager.SelectedPlay = null;
+                Ui.Click(Button(view, "CaptureBt"));
+                Assert.False(Directory.Exists(pictures) && Directory.GetFiles(pictures).Length > 0);
+
+                Ui.Click(Button(view, "transParentHotPictureBox1"));
+                Assert.True(TORTAVIA.ViewPlay.SetVolume.Instance.Visible);
+                TORTAVIA.ViewPlay.SetVolume.Instance.Hide();
             });
         }
 
@@ -57,6 +144,49 @@ namespace SixteenVideo.Tests
                 Assert.False(view.ViewGroup.SelectedItems[0].IsRecording);
                 Assert.Single(Directory.GetFiles(VideoConfigService.ManualRecordSavePath, "Gate A.01[*"));
                 TooltipForm.Instance.Hide();
+            });
+        }
+
+        [Fact]
+        public void TheSavedDialogConvertsAPictureAndOpensTheFile()
+        {
+            Ui.Run(() =>
+            {
+                VideoViewContent view = ViewTests.OpenView();
+                string copies = NewFolder("copies");
+                Directory.CreateDirectory(copies);
+                VideoConfigService.ManualPictureSavePath = NewFolder("pictures");
+                VideoConfigService.ShowTooltipForm = true;
+                ICSharpCode.Core.PropertyService.Set("IsCatchPicture", true);
+                ICSharpCode.Core.PropertyService.Set("IsChangeImage", true);
+                ICSharpCode.Core.PropertyService.Set("Imagepath", copies);
+                try
+                {
+                    view.ViewGroup.Play((CameraDevice)ModuleManager.Instance.GetItem("c1"));
+                    Ui.Click(Button(view, "CaptureBt"));
+                    TooltipForm form = TooltipForm.Instance;
+                    Assert.Equal(new System.Drawing.Size(381, Field(form, "groupBoxImage").Bottom + 32 + 70), form.Size);
+                    string copy = Field(form, "labFileName").Text;
+                    Assert.Matches(@"^C777\d{14}000000000011\.jpg$", copy);
+                    Assert.Equal(new[] { "TORTAVIA.NetView.AddIn.SixteenVideo.TooltipForm.ConvertImageSuccess" }, Ui.Answer(() => Ui.Click(Field(form, "btnHandwork"))));
+                    Assert.Equal(File.ReadAllBytes(form.FileName), File.ReadAllBytes(copies + "\\" + copy));
+
+                    // This machine has no program that opens a picture, so the code's own report shows.
+                    string report = Ui.Answer(() => Ui.Click(Field(form, "btnOpenFile"))).Single();
+                    Assert.EndsWith(form.FileName, report);
+
+                    ((CheckBox)Field(form, "cBNotShowNextTime")).Checked = true;
+                    Ui.Click(Field(form, "btnOk"));
+                    Assert.False(VideoConfigService.ShowTooltipForm);
+
+                    form.FileName = Path.ChangeExtension(form.FileName, ".avi");
+                    Assert.Equal(new System.Drawing.Size(381, 326), TooltipForm.Instance.Size);
+                    form.Hide();
+                }
+                finally
+                {
+                    ICSharpCode.Core.PropertyService.Set("IsCatchPicture", false);
+                }
             });
         }
     }

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -79,6 +81,29 @@ namespace SixteenVideo.Tests
         {
             typeof(ToolStripDropDown).GetMethod("OnOpening", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(menu, new object[] { new System.ComponentModel.CancelEventArgs() });
             return menu;
+        }
+
+        /// <summary>
+        /// Runs the action, answering each modal dialog it opens (its message, or its title, is kept):
+        /// answer may fill the dialog and gives the result that closes it.
+        /// </summary>
+        public static List<string> Answer(Action action, Func<Form, DialogResult> answer = null)
+        {
+            List<string> texts = new List<string>();
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.DialogResult == DialogResult.None).ToList())
+                {
+                    FieldInfo message = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    texts.Add(message == null ? form.Text : (string)message.GetValue(form));
+                    form.DialogResult = answer == null ? DialogResult.OK : answer(form);
+                }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Dispose(); }
+            return texts;
         }
 
         public static void Click(Control control)
