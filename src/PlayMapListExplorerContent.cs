@@ -39,15 +39,17 @@ namespace SixteenVideo
 
 		public PlayMapListExplorerContent()
 		{
-			// The title is set only by the language-change handler, so TitleName stays null until
-			// the first language change.
+			// The title is set by the language-change handler, now and on each language change.
 			ResourceService.LanguageChanged += new EventHandler(this.ResourceService_LanguageChanged);
+			ResourceService_LanguageChanged(this, EventArgs.Empty);
 
 			this.TreeView.MouseDown +=new MouseEventHandler(TreeView_MouseDown);
 			this.TreeView.MouseUp += new MouseEventHandler(this.TreeView_MouseUp);
 			this.TreeView.MouseMove += new MouseEventHandler(this.TreeView_MouseMove);
             this.TreeView.MouseDoubleClick += new MouseEventHandler(TreeView_MouseDoubleClick);
 			this.TreeView.AfterSelect += new TreeViewEventHandler(this.TreeView_AfterSelect);
+			pmec.ItemSelected += delegate(object sender, IDNameEventArgs e) { if (ItemSelected != null) ItemSelected(this, e); };
+			pmec.ItemDoAction += delegate(object sender, IDNameEventArgs e) { if (ItemDoAction != null) ItemDoAction(this, e); };
 		}
 
 		private void TreeView_AfterSelect(object sender, TreeViewEventArgs e)

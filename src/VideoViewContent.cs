@@ -79,6 +79,9 @@ namespace SixteenVideo
             Controls.Add(m_Split);
 
             m_Explorer.ItemDoAction += new EventHandler<IDNameEventArgs>(Explorer_ItemDoAction);
+            foreach (IExplorerViewContent content in m_Explorer.ViewContentCollection)
+                if (content is PlayMapListExplorerContent)
+                    ((PlayMapListExplorerContent)content).ViewGroup = m_ViewGroup;
             foreach (IWorkAreaControl control in m_WorkArea.WorkAreaControls)
             {
                 m_Explorer.ItemDoAction += new EventHandler<IDNameEventArgs>(control.OnExplorerDoAction);

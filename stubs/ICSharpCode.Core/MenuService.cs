@@ -55,6 +55,7 @@ namespace ICSharpCode.Core
 
         public void UpdateText()
         {
+            Name = descriptor.Codon.Id;
             Text = StringParser.Parse(descriptor.Codon.Properties["label"]);
         }
     }
@@ -108,7 +109,10 @@ namespace ICSharpCode.Core
         public void UpdateText()
         {
             if (descriptor != null)
+            {
+                Name = descriptor.Codon.Id;
                 Text = StringParser.Parse(descriptor.Codon.Properties["label"]);
+            }
         }
     }
 
@@ -137,6 +141,7 @@ namespace ICSharpCode.Core
 
         public void UpdateText()
         {
+            Name = descriptor.Codon.Id;
             Text = StringParser.Parse(descriptor.Codon.Properties["label"]);
             ToolTipText = StringParser.Parse(descriptor.Codon.Properties["tooltip"]);
         }

@@ -130,9 +130,15 @@ namespace TORTAVIA.NetView.Proxy
     }
 
     /// <summary>The video server stand-in: answers each request from the data file.</summary>
-    public static class Server
+    public static partial class Server
     {
-        static readonly Dictionary<string, Func<XmlElement, string, string>> handlers = new Dictionary<string, Func<XmlElement, string, string>>();
+        static readonly Dictionary<string, Func<XmlElement, string, string>> handlers = new Dictionary<string, Func<XmlElement, string, string>>
+        {
+            { "GetPlayList", GetPlayList },
+            { "CreatePlayList", CreatePlayList },
+            { "ModifyPlayList", ModifyPlayList },
+            { "DeletePlayList", DeletePlayList },
+        };
 
         internal static string Answer(string xml, string destination)
         {

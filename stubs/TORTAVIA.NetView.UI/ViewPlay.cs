@@ -289,6 +289,9 @@ namespace TORTAVIA.NetView.UI
             get { return currentLayout; }
             set
             {
+                // No layout (a play list saved with a layout this client lacks) keeps the current one.
+                if (value == null)
+                    return;
                 currentLayout = value;
                 PerformLayout();
             }

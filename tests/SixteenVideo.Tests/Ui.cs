@@ -61,12 +61,12 @@ namespace SixteenVideo.Tests
             Invoke(control, "OnKeyDown", new KeyEventArgs(keys));
         }
 
-        /// <summary>The menu item with that text, searched through the submenus.</summary>
+        /// <summary>The menu item with that text or id, searched through the submenus.</summary>
         public static ToolStripItem Item(ToolStripItemCollection items, string text)
         {
             foreach (ToolStripItem item in items)
             {
-                if (item.Text == text)
+                if (item.Text == text || item.Name == text)
                     return item;
                 ToolStripMenuItem menu = item as ToolStripMenuItem;
                 ToolStripItem found = menu == null ? null : Item(menu.DropDownItems, text);

@@ -158,7 +158,7 @@ namespace SixteenVideo.Tests
                 Ui.Open(menu);
                 ToolStripMenuItem views = (ToolStripMenuItem)Ui.Item(menu.Items, "Explorer views");
                 Ui.Open(views.DropDown);
-                Assert.Equal(new[] { "TORTAVIA.NetView.Zxvnms.DeviceRelation.Classical", "分类浏览" }, views.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text));
+                Assert.Equal(new[] { "TORTAVIA.NetView.Zxvnms.DeviceRelation.Classical", "分类浏览", "ZTE.NetView.AddIn.SixteenVideo.PlayMapList.PlayMapList" }, views.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text));
                 Assert.True(((ToolStripMenuItem)views.DropDownItems[0]).Checked);
                 views.DropDownItems[1].PerformClick();
                 Assert.IsType<CategoryExplorerContent>(view.Explorer.SelectedViewContent);
