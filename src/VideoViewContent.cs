@@ -1,8 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using ICSharpCode.SharpDevelop.Gui;
 using TORTAVIA.NetView.AddIn;
 using TORTAVIA.NetView.Module.Entity;
+using TORTAVIA.NetView.UI;
 
 namespace SixteenVideo
 {
@@ -50,6 +52,7 @@ namespace SixteenVideo
             if (m_Instance == this)
                 m_Instance = null;
             m_ViewControl.Explorer.Dispose();
+            m_ViewControl.Navigation.Dispose();
             m_ViewControl.Dispose();
         }
     }
@@ -63,6 +66,7 @@ namespace SixteenVideo
         SplitContainer m_Split = new SplitContainer();
         Explorer m_Explorer = new Explorer();
         ViewGroup m_ViewGroup = new ViewGroup();
+        Navigation m_Navigation = new Navigation();
         WorkArea m_WorkArea = new WorkArea();
 
         public ViewControl()
@@ -76,7 +80,16 @@ namespace SixteenVideo
             m_Split.Panel1.Controls.Add(m_Explorer);
             m_ViewGroup.Dock = DockStyle.Fill;
             m_Split.Panel2.Controls.Add(m_ViewGroup);
+            m_Navigation.Dock = DockStyle.Right;
+            m_Navigation.Width = 230;
+            m_Split.Panel2.Controls.Add(m_Navigation);
             Controls.Add(m_Split);
+
+            // The pages are told the selection again when a window starts playing, as what it shows changed.
+            m_ViewGroup.SelectedChanged += delegate { ShowSelection(); };
+            foreach (ControlViewPlay window in m_ViewGroup.Items)
+                window.AfterPlayAction += delegate { ShowSelection(); };
+            ShowSelection();
 
             m_Explorer.ItemDoAction += new EventHandler<IDNameEventArgs>(Explorer_ItemDoAction);
             foreach (IExplorerViewContent content in m_Explorer.ViewContentCollection)
@@ -87,6 +100,11 @@ namespace SixteenVideo
                 m_Explorer.ItemDoAction += new EventHandler<IDNameEventArgs>(control.OnExplorerDoAction);
                 m_Explorer.ItemSelected += new EventHandler<IDNameEventArgs>(control.OnExplorerSelected);
             }
+        }
+
+        void ShowSelection()
+        {
+            m_Navigation.SelectedItems = new List<object>(m_ViewGroup.SelectedItems);
         }
 
         void Explorer_ItemDoAction(object sender, IDNameEventArgs e)
@@ -104,6 +122,11 @@ namespace SixteenVideo
         public Explorer Explorer
         {
             get { return m_Explorer; }
+        }
+
+        public Navigation Navigation
+        {
+            get { return m_Navigation; }
         }
 
         public WorkArea WorkArea

@@ -23,6 +23,18 @@ namespace TORTAVIA.NetView.AddIn
         IIDName TagConvertToItem(object tag);
     }
 
+    /// <summary>A page of the video view's navigation pane; it is told the selected windows.</summary>
+    public interface INavigationViewContent : IDisposable
+    {
+        Control Control { get; }
+        string TitleName { get; set; }
+        object NavigateBarButton { get; set; }
+        event EventHandler<IDNameEventArgs> ItemDoAction;
+        event EventHandler<IDNameEventArgs> ItemStopAction;
+        void SelectItem(IList<object> items);
+        void StopItem(object item);
+    }
+
     public interface IExplorer : IDisposable
     {
         List<IExplorerViewContent> ViewContentCollection { get; }

@@ -104,7 +104,7 @@ namespace TORTAVIA.NetView.Module.Entity
 
     public class PreSetPositionCollection : List<PreSetPosition> { }
 
-    public class CameraDevice : Device
+    public partial class CameraDevice : Device
     {
         readonly PreSetPositionCollection presets = new PreSetPositionCollection();
         bool isPlaying;
@@ -113,6 +113,11 @@ namespace TORTAVIA.NetView.Module.Entity
         {
             IsControl = e.GetAttribute("control") == "true";
             Permission = new Permissions(e.HasAttribute("permissions") ? e.GetAttribute("permissions") : "View Control Query");
+            if (e.HasAttribute("controlledBy"))
+            {
+                Controller = e.GetAttribute("controlledBy");
+                ControllerRole = e.GetAttribute("controllerRole");
+            }
             foreach (XmlElement p in e.SelectNodes("Preset"))
                 presets.Add(new PreSetPosition(p.GetAttribute("id"), p.GetAttribute("name"), this));
         }

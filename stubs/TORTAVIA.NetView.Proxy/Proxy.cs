@@ -8,6 +8,8 @@ using System.IO;
 using System.Threading;
 using System.Xml;
 using ICSharpCode.Core;
+using TORTAVIA.NetView.Module;
+using TORTAVIA.NetView.Module.Entity;
 
 namespace TORTAVIA.NetView.Proxy
 {
@@ -138,7 +140,19 @@ namespace TORTAVIA.NetView.Proxy
             { "CreatePlayList", CreatePlayList },
             { "ModifyPlayList", ModifyPlayList },
             { "DeletePlayList", DeletePlayList },
+            { "50601", CameraCommand },
         };
+
+        /// <summary>0xC5A9: a camera command (IE_PTZ nOpId 101 runs the cruise track nPara1); the camera keeps it.</summary>
+        static string CameraCommand(XmlElement request, string destination)
+        {
+            XmlElement ptz = (XmlElement)request.SelectSingleNode("IE_PTZ");
+            string camera = ((XmlElement)request.SelectSingleNode("IE_CAMERAID")).GetAttribute("PUID");
+            CameraDevice device = (CameraDevice)ModuleManager.Instance.GetItem(camera);
+            if (ptz.GetAttribute("nOpId") == "101")
+                device.CruiseTrack = int.Parse(ptz.GetAttribute("nPara1"));
+            return "<Reply />";
+        }
 
         internal static string Answer(string xml, string destination)
         {

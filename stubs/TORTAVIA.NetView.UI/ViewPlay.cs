@@ -43,9 +43,9 @@ namespace TORTAVIA.NetView.UI
     }
 
     /// <summary>The player inside a window: what it plays, and its recording.</summary>
-    class Player : IViewPlay, IFilePlayBack
+    class Player : IPlay
     {
-        readonly ControlViewPlay window;
+        protected readonly ControlViewPlay window;
         string recordFile;
 
         public Player(ControlViewPlay window, CameraDevice camera, VideoFile file)
@@ -89,6 +89,17 @@ namespace TORTAVIA.NetView.UI
         }
     }
 
+    /// <summary>A live camera; one that can be panned, tilted and zoomed gets a CameraPlayer.</summary>
+    class LivePlayer : Player, IViewPlay
+    {
+        public LivePlayer(ControlViewPlay window, CameraDevice camera) : base(window, camera, null) { }
+    }
+
+    class FilePlayer : Player, IFilePlayBack
+    {
+        public FilePlayer(ControlViewPlay window, VideoFile file) : base(window, null, file) { }
+    }
+
     public class ControlViewPlay : Control, IPlay
     {
         readonly Timer clock = new Timer();
@@ -108,7 +119,7 @@ namespace TORTAVIA.NetView.UI
         public IPlay Player { get { return player; } }
         public bool IsPlaying { get { return player != null; } }
         public bool IsRecording { get { return player != null && player.IsRecording; } }
-        public bool IsIControlableViewPlay { get { return player != null && player.CameraDevice != null && player.CameraDevice.IsControl; } }
+        public bool IsIControlableViewPlay { get { return player is IControlableViewPlay; } }
         public bool IsIControlContestViewPlay { get { return IsIControlableViewPlay && Module.ModuleManager.Instance.IsControlContestSystem; } }
 
         public event EventHandler AfterPlayAction;
@@ -126,13 +137,13 @@ namespace TORTAVIA.NetView.UI
 
         public void Play(CameraDevice camera)
         {
-            Start(new Player(this, camera, null));
+            Start(camera.IsControl ? new CameraPlayer(this, camera) : new LivePlayer(this, camera));
             camera.IsPlaying = true;
         }
 
         public void Play(VideoFile file)
         {
-            Start(new Player(this, null, file));
+            Start(new FilePlayer(this, file));
         }
 
         void Start(Player newPlayer)
@@ -155,7 +166,11 @@ namespace TORTAVIA.NetView.UI
             player = null;
             clock.Stop();
             if (stopped.CameraDevice != null)
+            {
                 stopped.CameraDevice.IsPlaying = false;
+                if (stopped is CameraPlayer)
+                    stopped.CameraDevice.Kicked -= ((CameraPlayer)stopped).OnKicked;
+            }
             Invalidate();
             if (AfterStopAction != null)
                 AfterStopAction(this, EventArgs.Empty);

@@ -25,7 +25,7 @@ namespace SixteenVideo.Tests
 
         internal static Control Field(object owner, string name)
         {
-            return (Control)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+            return (Control)owner.GetType().GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
 
         /// <summary>What the panel's one-second timer does.</summary>
