@@ -88,7 +88,22 @@ namespace SixteenVideo
             // The pages are told the selection again when a window starts playing, as what it shows changed.
             m_ViewGroup.SelectedChanged += delegate { ShowSelection(); };
             foreach (ControlViewPlay window in m_ViewGroup.Items)
+            {
+                ControlViewPlay stopped = window;
                 window.AfterPlayAction += delegate { ShowSelection(); };
+                window.AfterStopAction += delegate { m_Navigation.StopItem(stopped); };
+            }
+            m_Navigation.ItemDoAction += delegate(object sender, IDNameEventArgs e)
+            {
+                if (e.Item is VideoFile)
+                    m_ViewGroup.Play((VideoFile)e.Item);
+            };
+            m_Navigation.ItemStopAction += delegate(object sender, IDNameEventArgs e)
+            {
+                foreach (ControlViewPlay window in m_ViewGroup.Items)
+                    if (window.Player is IFilePlayBack && ((IFilePlayBack)window.Player).VideoFile == e.Item)
+                        window.Stop();
+            };
             ShowSelection();
 
             m_Explorer.ItemDoAction += new EventHandler<IDNameEventArgs>(Explorer_ItemDoAction);
@@ -102,9 +117,17 @@ namespace SixteenVideo
             }
         }
 
+        /// <summary>The pages get the selected windows and the cameras that they play.</summary>
         void ShowSelection()
         {
-            m_Navigation.SelectedItems = new List<object>(m_ViewGroup.SelectedItems);
+            List<object> items = new List<object>(m_ViewGroup.SelectedItems);
+            foreach (IPlay play in m_ViewGroup.SelectedItems)
+            {
+                ControlViewPlay window = play as ControlViewPlay;
+                if (window != null && window.Player is IViewPlay)
+                    items.Add(((IViewPlay)window.Player).CameraDevice);
+            }
+            m_Navigation.SelectedItems = items;
         }
 
         void Explorer_ItemDoAction(object sender, IDNameEventArgs e)

@@ -141,6 +141,7 @@ namespace TORTAVIA.NetView.Proxy
             { "ModifyPlayList", ModifyPlayList },
             { "DeletePlayList", DeletePlayList },
             { "50601", CameraCommand },
+            { "51005", FileQuery },
         };
 
         /// <summary>0xC5A9: a camera command (IE_PTZ nOpId 101 runs the cruise track nPara1); the camera keeps it.</summary>

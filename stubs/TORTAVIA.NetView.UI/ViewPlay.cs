@@ -59,7 +59,7 @@ namespace TORTAVIA.NetView.UI
         public CameraDevice CameraDevice { get; private set; }
         public VideoFile VideoFile { get; private set; }
         public DateTime Started { get; private set; }
-        public bool IsPlaying { get { return window.Player == this; } }
+        public bool IsPlaying { get { return window.Player == this && window.IsPlaying; } }
         public bool IsRecording { get { return recordFile != null; } }
 
         public void SavePicture(string fileName)
@@ -104,6 +104,7 @@ namespace TORTAVIA.NetView.UI
     {
         readonly Timer clock = new Timer();
         Player player;
+        bool stopping;
 
         public ControlViewPlay(int videoNo)
         {
@@ -117,7 +118,7 @@ namespace TORTAVIA.NetView.UI
 
         public int VideoNo { get; private set; }
         public IPlay Player { get { return player; } }
-        public bool IsPlaying { get { return player != null; } }
+        public bool IsPlaying { get { return player != null && !stopping; } }
         public bool IsRecording { get { return player != null && player.IsRecording; } }
         public bool IsIControlableViewPlay { get { return player is IControlableViewPlay; } }
         public bool IsIControlContestViewPlay { get { return IsIControlableViewPlay && Module.ModuleManager.Instance.IsControlContestSystem; } }
@@ -162,18 +163,20 @@ namespace TORTAVIA.NetView.UI
             if (player == null)
                 return;
             player.StopRecordVideo();
-            Player stopped = player;
-            player = null;
             clock.Stop();
-            if (stopped.CameraDevice != null)
+            if (player.CameraDevice != null)
             {
-                stopped.CameraDevice.IsPlaying = false;
-                if (stopped is CameraPlayer)
-                    stopped.CameraDevice.Kicked -= ((CameraPlayer)stopped).OnKicked;
+                player.CameraDevice.IsPlaying = false;
+                if (player is CameraPlayer)
+                    player.CameraDevice.Kicked -= ((CameraPlayer)player).OnKicked;
             }
-            Invalidate();
+            // The stopped player stays in Player while AfterStopAction runs, so handlers see what it played.
+            stopping = true;
             if (AfterStopAction != null)
                 AfterStopAction(this, EventArgs.Empty);
+            stopping = false;
+            player = null;
+            Invalidate();
         }
 
         public void SavePicture(string fileName) { player.SavePicture(fileName); }
