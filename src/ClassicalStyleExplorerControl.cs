@@ -13,7 +13,6 @@ using TORTAVIA.NetView.Module.Class;
 using TORTAVIA.NetView.NavigationPanel;
 using TORTAVIA.NetView.Module.Collection;
 using TORTAVIA.NetView.Utility;
-using TORTAVIA.NetView.Utility.Base;
 using TORTAVIA.NetView.AddIn;
 using TORTAVIA.NetView.Resource;
 using System.Drawing;

@@ -5,7 +5,6 @@ using TORTAVIA.NetView.UI;
 using TORTAVIA.NetView.AddIn;
 using TORTAVIA.NetView.Module.Entity;
 using TORTAVIA.NetView.Module;
-using TORTAVIA.NetView.Utility.Base;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Windows.Forms.Layout;

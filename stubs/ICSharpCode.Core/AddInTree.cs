@@ -71,6 +71,16 @@ namespace ICSharpCode.Core
             return paths.ContainsKey(path);
         }
 
+        internal static IEnumerable<Codon> AllCodons
+        {
+            get
+            {
+                foreach (List<Codon> codons in paths.Values)
+                    foreach (Codon codon in codons)
+                        yield return codon;
+            }
+        }
+
         internal static List<Codon> GetCodons(string path, bool throwOnNotFound)
         {
             List<Codon> list;

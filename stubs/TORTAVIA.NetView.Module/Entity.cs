@@ -155,7 +155,13 @@ namespace TORTAVIA.NetView.Module.Entity
 
     public class DIDevice : Device
     {
-        public DIDevice(XmlElement e, Route route) : base(e, route) { }
+        public DIDevice(XmlElement e, Route route) : base(e, route)
+        {
+            Armed = e.GetAttribute("armed") == "true";
+        }
+
+        /// <summary>Whether the server reports alarms of this input (the data file's "armed").</summary>
+        public bool Armed { get; internal set; }
     }
 
     public class DODevice : Device

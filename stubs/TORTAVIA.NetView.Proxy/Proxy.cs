@@ -142,7 +142,16 @@ namespace TORTAVIA.NetView.Proxy
             { "DeletePlayList", DeletePlayList },
             { "50601", CameraCommand },
             { "51005", FileQuery },
+            { "SetDeployment", SetDeployment },
         };
+
+        /// <summary>Arms or disarms DI inputs: each DI node's "armed" (1 or 0) is kept by the device.</summary>
+        static string SetDeployment(XmlElement request, string destination)
+        {
+            foreach (XmlElement di in request.SelectNodes("DI"))
+                ((DIDevice)ModuleManager.Instance.GetItem(di.GetAttribute("id"))).Armed = di.GetAttribute("armed") == "1";
+            return "<Reply />";
+        }
 
         /// <summary>0xC5A9: a camera command (IE_PTZ nOpId 101 runs the cruise track nPara1); the camera keeps it.</summary>
         static string CameraCommand(XmlElement request, string destination)

@@ -1,9 +1,9 @@
-// Stand-in for the client framework's command base (TORTAVIA.NetView.Utility.Base): runs the
+// Stand-in for the client framework's command base (TORTAVIA.NetView.AddIn): runs the
 // command and reports what it throws.
 using System;
 using ICSharpCode.Core;
 
-namespace TORTAVIA.NetView.Utility.Base
+namespace TORTAVIA.NetView.AddIn
 {
     public abstract class CatchedExceptionCommand : AbstractMenuCommand
     {
