@@ -26,7 +26,7 @@ namespace SixteenVideo
 
             try
              {
-                 DataSet  ds=TORTAVIA.NetView.Proxy.DataService.Proxy.ProcessToDataSet(builder.ToString());
+                 DataSet  ds=TORTAVIA.NetView.Proxy.DataService.Proxy.ProcessToDataSet(builder.GetXML());
                  // A missing "cms" table is treated the same as an empty result.
                  if (ds != null && ds.Tables["cms"] != null)
                  {

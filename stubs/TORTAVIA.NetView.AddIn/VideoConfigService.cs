@@ -13,9 +13,11 @@ namespace TORTAVIA.NetView.AddIn
     {
         static UserProperties Properties { get { return ModuleManager.Instance.Context.User.PropertyService; } }
 
+        /// <summary>The folder set under key, else the default one in the user's config folder (made when first read).</summary>
         static string Folder(string key, string name)
         {
-            return Properties.Get(key, Path.Combine(Properties.ConfigDirectory, name));
+            string folder = Properties.Get(key, (string)null);
+            return folder ?? Directory.CreateDirectory(Path.Combine(Properties.ConfigDirectory, name)).FullName;
         }
 
         public static string ManualPictureSavePath { get { return Folder("ManualPictureSavePath", "Pictures"); } set { Properties.Set("ManualPictureSavePath", value); } }

@@ -143,6 +143,8 @@ namespace TORTAVIA.NetView.Proxy
             { "50601", CameraCommand },
             { "51005", FileQuery },
             { "SetDeployment", SetDeployment },
+            { "100213", RouterQuery },
+            { "GetPuState", PuState },
         };
 
         /// <summary>Arms or disarms DI inputs: each DI node's "armed" (1 or 0) is kept by the device.</summary>

@@ -36,8 +36,12 @@ namespace TORTAVIA.NetView.UI
 
         protected override void OnClosed(EventArgs e)
         {
+            // Signed in, this domain is a sub-client of the neighbour's centre.
             if (DialogResult == DialogResult.OK)
+            {
+                route.CmsType = CmsRelation.SubClient;
                 ModuleManager.Instance.LocalRoute.AddNeighbor(route);
+            }
             base.OnClosed(e);
         }
     }

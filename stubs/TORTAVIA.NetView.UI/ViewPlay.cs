@@ -422,14 +422,17 @@ namespace TORTAVIA.NetView.UI
     public class AlarmPlayers
     {
         static AlarmPlayers instance;
+        static Module.User user;
         readonly List<int> alarmWindows = new List<int>();
 
+        /// <summary>The logged-in user's alarm windows, read from the user's properties at sign-in.</summary>
         public static AlarmPlayers Instance
         {
             get
             {
-                if (instance == null)
+                if (instance == null || user != Module.ModuleManager.Instance.Context.User)
                 {
+                    user = Module.ModuleManager.Instance.Context.User;
                     instance = new AlarmPlayers();
                     foreach (string no in Module.ModuleManager.Instance.Context.User.PropertyService.Get("AlarmWindows", "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
                         instance.alarmWindows.Add(int.Parse(no));

@@ -16,7 +16,7 @@ namespace TORTAVIA.NetView.Utility
         static readonly string[] keys =
         {
             "Office", "Route", "EncoderDevice", "CameraDevice", "CameraDevicePlaying", "CameraDeviceAlarm",
-            "DIDevice", "DIDeviceAlarm", "DODevice", "DODeviceOpen", "AIDevice", "AIDeviceAlarm",
+            "DIDevice", "DIDeviceAlarm", "DODevice", "DODeviceOpen", "OpenDO", "AIDevice", "AIDeviceAlarm",
             "AnnunciatorReceiver", "AnnunciatorHost", "Annunciator", "AnnunciatorAlarm", "EncoderDeviceAlarm",
         };
         static ImageList imageList;

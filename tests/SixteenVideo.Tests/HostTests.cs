@@ -37,8 +37,8 @@ namespace SixteenVideo.Tests
             Ui.Run(() =>
             {
                 Assert.True(workbench.Visible);
-                string[] menus = workbench.MainMenu.Items.Cast<ToolStripItem>().Select(i => i.Text).ToArray();
-                Assert.Contains("TORTAVIA.NetView.Zxvnms.SixteenVideo.Video", menus);
+                string[] menus = workbench.MainMenu.Items.Cast<ToolStripItem>().Select(i => i.Name).ToArray();
+                Assert.Contains("SixteenVideo", menus);
             });
         }
     }

@@ -131,7 +131,7 @@ namespace SixteenVideo.Tests
 
                 Ui.Click(buttons.btApply);
                 Assert.True(Camera("c1").Captured);
-                Assert.Equal("TORTAVIA.NetView.AddIn.SixteenVideo.ControlContest.RequestControl", MessageNotifier.Last.TitleText);
+                Assert.Equal(Ui.Res("TORTAVIA.NetView.AddIn.SixteenVideo.ControlContest.RequestControl"), MessageNotifier.Last.TitleText);
                 Assert.False(buttons.btApply.Enabled);
                 Ui.Click(buttons.btLockControl);
                 Assert.True(Camera("c1").Locked);
@@ -141,19 +141,19 @@ namespace SixteenVideo.Tests
                 Assert.False(Camera("c1").Locked);
                 Ui.Click(buttons.btCancelControl);
                 Assert.False(Camera("c1").Captured);
-                Assert.Equal("TORTAVIA.NetView.AddIn.SixteenVideo.ControlContest.ReleaeControl", MessageNotifier.Last.TitleText);
+                Assert.Equal(Ui.Res("TORTAVIA.NetView.AddIn.SixteenVideo.ControlContest.ReleaeControl"), MessageNotifier.Last.TitleText);
 
                 // A move button asks for control first in a contest system; a higher user then takes it.
                 Ui.Click(buttons.btMoveUp);
                 Assert.True(Camera("c1").Captured);
                 Camera("c1").Contest(ModuleManager.Instance.Context.User, true, KickType.Higher);
-                Assert.Equal("TORTAVIA.NetView.AddIn.SixteenVideo.ControlContest.LostControl", MessageNotifier.Last.TitleText);
+                Assert.Equal(Ui.Res("TORTAVIA.NetView.AddIn.SixteenVideo.ControlContest.LostControl"), MessageNotifier.Last.TitleText);
                 Assert.True(buttons.btApply.Enabled);
 
                 view.ViewGroup.Play(Camera("c4"));
                 view.ViewGroup.SelectPlayer(Camera("c4"));
                 Ui.Click(buttons.btApply);
-                Assert.Equal("TORTAVIA.NetView.AddIn.SixteenVideo.ControlContest.ControlFailed", MessageNotifier.Last.TitleText);
+                Assert.Equal(Ui.Res("TORTAVIA.NetView.AddIn.SixteenVideo.ControlContest.ControlFailed"), MessageNotifier.Last.TitleText);
                 Assert.Contains("<Admin>", MessageNotifier.Last.ContentText);
             });
         }

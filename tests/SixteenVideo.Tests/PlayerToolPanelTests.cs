@@ -168,7 +168,7 @@ namespace SixteenVideo.Tests
                     Assert.Equal(new System.Drawing.Size(381, Field(form, "groupBoxImage").Bottom + 32 + 70), form.Size);
                     string copy = Field(form, "labFileName").Text;
                     Assert.Matches(@"^C777\d{14}000000000011\.jpg$", copy);
-                    Assert.Equal(new[] { "TORTAVIA.NetView.AddIn.SixteenVideo.TooltipForm.ConvertImageSuccess" }, Ui.Answer(() => Ui.Click(Field(form, "btnHandwork"))));
+                    Assert.Equal(new[] { Ui.Res("TORTAVIA.NetView.AddIn.SixteenVideo.TooltipForm.ConvertImageSuccess") }, Ui.Answer(() => Ui.Click(Field(form, "btnHandwork"))));
                     Assert.Equal(File.ReadAllBytes(form.FileName), File.ReadAllBytes(copies + "\\" + copy));
 
                     // This machine has no program that opens a picture, so the code's own report shows.

@@ -75,7 +75,7 @@ namespace SixteenVideo.Tests
                 VideoViewContent view = ViewTests.OpenView(RecordServer);
                 RecordNavigationControl records = Search(view, "c1", Day.AddHours(14.5), Day.AddMinutes(1));
                 Assert.Equal("Gate A", ((Label)PlayerToolPanelTests.Field(records, "m_Camera")).Text);
-                Assert.Equal("TORTAVIA.NetView.AddIn.SixteenVideo.RecordPlay-Gate A", Page(view).Caption);
+                Assert.Equal(Ui.Res("TORTAVIA.NetView.AddIn.SixteenVideo.RecordPlay") + "-Gate A", Page(view).Caption);
                 Assert.Equal(new[] { "c1_day.mp4", "c1_alarm.mp4" }, Names(records));
                 Assert.Equal(new[] { FileStorePostion.StoreServer, FileStorePostion.Forward }, records.Files.Select(f => f.SourceFilePosition).ToArray());
                 Assert.Equal(2, List(records).Items.Count);

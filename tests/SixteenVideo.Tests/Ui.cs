@@ -90,20 +90,32 @@ namespace SixteenVideo.Tests
         public static List<string> Answer(Action action, Func<Form, DialogResult> answer = null)
         {
             List<string> texts = new List<string>();
+            List<Form> answered = new List<Form>();
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += delegate
             {
-                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.DialogResult == DialogResult.None).ToList())
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.DialogResult == DialogResult.None && !answered.Contains(f)).ToList())
                 {
-                    FieldInfo message = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                    texts.Add(message == null ? form.Text : (string)message.GetValue(form));
-                    form.DialogResult = answer == null ? DialogResult.OK : answer(form);
+                    answered.Add(form);
+                    // Answered from the message loop, not from this tick, so that the dialogs it opens are answered too.
+                    form.BeginInvoke((MethodInvoker)delegate
+                    {
+                        FieldInfo message = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                        texts.Add(message == null ? form.Text : (string)message.GetValue(form));
+                        form.DialogResult = answer == null ? DialogResult.OK : answer(form);
+                    });
                 }
             };
             timer.Start();
             try { action(); }
             finally { timer.Dispose(); }
             return texts;
+        }
+
+        /// <summary>The text of a string resource (the key itself until the add-in's table is registered).</summary>
+        public static string Res(string key)
+        {
+            return ICSharpCode.Core.ResourceService.GetString(key);
         }
 
         public static void Click(Control control)

@@ -19,7 +19,7 @@ namespace SixteenVideo.Tests
             DefaultWorkbench workbench = Host.Workbench;
             SixteenVideoViewContentHelper.Close();
             Data.Login(server);
-            Ui.Item(workbench.MainMenu.Items, "TORTAVIA.NetView.Zxvnms.SixteenVideo.Video").PerformClick();
+            Ui.Item(workbench.MainMenu.Items, "SixteenVideo").PerformClick();
             ((ToolStripMenuItem)workbench.MainMenu.Items[1]).DropDownItems[0].PerformClick();
             return workbench.ViewContentCollection.OfType<VideoViewContent>().SingleOrDefault();
         }
@@ -141,7 +141,7 @@ namespace SixteenVideo.Tests
                 VideoViewContent view = OpenView();
                 ViewControl control = (ViewControl)view.Control;
                 ContextMenuStrip menu = Ui.Open(((ControlViewPlay)view.ViewGroup.SelectedItems[0]).ContextMenuStrip);
-                Assert.False(Ui.Item(menu.Items, "TORTAVIA.NetView.AddIn.SixteenVideo.NextPage").Available);
+                Assert.False(Ui.Item(menu.Items, "FlipNext").Available);
                 Assert.True(Ui.Item(menu.Items, "Video only").Enabled);
 
                 Ui.Item(menu.Items, "Hide device tree").PerformClick();
@@ -158,7 +158,7 @@ namespace SixteenVideo.Tests
                 Ui.Open(menu);
                 ToolStripMenuItem views = (ToolStripMenuItem)Ui.Item(menu.Items, "Explorer views");
                 Ui.Open(views.DropDown);
-                Assert.Equal(new[] { "TORTAVIA.NetView.Zxvnms.DeviceRelation.Classical", "分类浏览", "ZTE.NetView.AddIn.SixteenVideo.PlayMapList.PlayMapList" }, views.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text));
+                Assert.Equal(new[] { Ui.Res("TORTAVIA.NetView.Zxvnms.DeviceRelation.Classical"), "分类浏览", Ui.Res("ZTE.NetView.AddIn.SixteenVideo.PlayMapList.PlayMapList") }, views.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text));
                 Assert.True(((ToolStripMenuItem)views.DropDownItems[0]).Checked);
                 views.DropDownItems[1].PerformClick();
                 Assert.IsType<CategoryExplorerContent>(view.Explorer.SelectedViewContent);
@@ -193,8 +193,8 @@ namespace SixteenVideo.Tests
                 Assert.Equal("Hall B", page()[0]);
 
                 ContextMenuStrip menu = Ui.Open(((ControlViewPlay)group.SelectedItems[0]).ContextMenuStrip);
-                Assert.True(Ui.Item(menu.Items, "TORTAVIA.NetView.AddIn.SixteenVideo.NextPage").Available);
-                ToolStripMenuItem manual = (ToolStripMenuItem)Ui.Item(menu.Items, "TORTAVIA.NetView.AddIn.SixteenVideo.ByHand");
+                Assert.True(Ui.Item(menu.Items, "FlipNext").Available);
+                ToolStripMenuItem manual = (ToolStripMenuItem)Ui.Item(menu.Items, "ManulFlip");
                 Assert.False(manual.Checked);
                 manual.PerformClick();
                 Assert.False(group.Manager.IsAutoFlip);
