@@ -77,10 +77,16 @@ namespace SixteenVideo
             set
             {
                 m_SelectedItems = new List<IIDName>(value);
-                CameraDevice camera = m_SelectedItems.Count > 0 ? m_SelectedItems[0] as CameraDevice : null;
+                CameraDevice camera = SelectedCamera;
                 m_Camera.Text = camera == null ? string.Empty : camera.Name;
                 m_Search.Enabled = camera != null && camera.Permission[Permission.Query];
             }
+        }
+
+        /// <summary>The first selected item, when it is a camera.</summary>
+        CameraDevice SelectedCamera
+        {
+            get { return m_SelectedItems.Count > 0 ? m_SelectedItems[0] as CameraDevice : null; }
         }
 
         public IList<VideoFile> Files
@@ -131,7 +137,7 @@ namespace SixteenVideo
 
         public void Search()
         {
-            CameraDevice camera = m_SelectedItems.Count > 0 ? m_SelectedItems[0] as CameraDevice : null;
+            CameraDevice camera = SelectedCamera;
             if (camera == null)
                 return;
             if (RecordSearchFileBegin != null)

@@ -13,14 +13,8 @@ namespace TORTAVIA.NetView.Proxy
         static string FileQuery(XmlElement request, string destination)
         {
             XmlElement query = (XmlElement)request.SelectSingleNode("IE_FILE_QUERY");
-            CameraDevice camera = null;
-            foreach (SubItem item in ModuleManager.Instance.AllItems)
-            {
-                CameraDevice c = item as CameraDevice;
-                if (c != null && c.EncoderDevice != null && RouteService.IDWithoutRoute(c.EncoderDevice.ID) == query.GetAttribute("encoder_id")
-                    && c.Port.ToString() == query.GetAttribute("outport"))
-                    camera = c;
-            }
+            EncoderDevice encoder = (EncoderDevice)ModuleManager.Instance.GetItem(query.GetAttribute("encoder_id"));
+            CameraDevice camera = encoder.GetEncoderChildrenDevice<CameraDevice>(int.Parse(query.GetAttribute("outport")));
             XmlElement error = (XmlElement)Store.SelectSingleNode("RecordError[@camera='" + camera.ID + "']");
             if (error != null)
                 return "<Reply><IE_RESULT ErrorCode='" + error.GetAttribute("code") + "' /></Reply>";

@@ -43,8 +43,13 @@ namespace SixteenVideo.Tests
 
         static void Release(Control button)
         {
-            typeof(Control).GetMethod("OnMouseUp", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(button, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+            Ui.MouseUp(button);
+        }
+
+        /// <summary>The preset button's menu, opened.</summary>
+        static ContextMenuStrip Presets(ControlNavigationer ptz)
+        {
+            return Ui.Open((ContextMenuStrip)typeof(ControlNavigationer).GetField("menu", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(ptz));
         }
 
         [Fact]
@@ -76,7 +81,7 @@ namespace SixteenVideo.Tests
                 Assert.Contains("PanAuto", c1.Moving);
 
                 buttons.trackBar1.Value = buttons.trackBar1.Maximum;
-                typeof(TrackBar).GetMethod("OnScroll", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(buttons.trackBar1, new object[] { System.EventArgs.Empty });
+                Ui.Invoke(buttons.trackBar1, "OnScroll", System.EventArgs.Empty);
                 Assert.Equal(100, c1.Speed);
                 Assert.Equal(100, ModuleManager.Instance.Context.User.PropertyService.Get("CameraControlSpeed", 0));
 
@@ -89,7 +94,7 @@ namespace SixteenVideo.Tests
                     Assert.False(c1.Switches[key]);
                 }
 
-                ContextMenuStrip presets = Ui.Open((ContextMenuStrip)typeof(ControlNavigationer).GetField("menu", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(ptz));
+                ContextMenuStrip presets = Presets(ptz);
                 Ui.Item(presets.Items, "Door").PerformClick();
                 Assert.Equal("p1", c1.Position.ID);
 
@@ -108,7 +113,7 @@ namespace SixteenVideo.Tests
                 ControlNavigationer ptz = Ptz(view);
                 view.ViewGroup.Play(Camera("c2"));
                 Assert.False(ptz.Enabled);
-                ContextMenuStrip presets = Ui.Open((ContextMenuStrip)typeof(ControlNavigationer).GetField("menu", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(ptz));
+                ContextMenuStrip presets = Presets(ptz);
                 Assert.False(Ui.Item(presets.Items, "N/A").Enabled);
 
                 view.ViewGroup.Manager.StopAllPlay();

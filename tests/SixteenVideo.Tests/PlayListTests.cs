@@ -122,8 +122,7 @@ namespace SixteenVideo.Tests
                 explorer = Explorer(VideoViewContent.Instance);
                 Assert.Equal(new[] { "Gate A", "Gate B", "Hall A" }, Cameras(Select(explorer, "Evening")));
                 VideoViewContent.Instance.ViewGroup.Manager.StopAllPlay();
-                typeof(TreeView).GetMethod("OnNodeMouseDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(explorer.treeview, new object[] { new TreeNodeMouseClickEventArgs(explorer.treeview.SelectedNode, MouseButtons.Left, 2, 0, 0) });
+                Ui.Invoke(explorer.treeview, "OnNodeMouseDoubleClick", new TreeNodeMouseClickEventArgs(explorer.treeview.SelectedNode, MouseButtons.Left, 2, 0, 0));
                 Assert.Equal("c2", Playing(3));
 
                 Ui.Answer(() => Menu(explorer, "ReName").PerformClick(), form =>

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using ICSharpCode.SharpDevelop.Gui;
 using TORTAVIA.NetView.AddIn;
@@ -38,7 +37,7 @@ namespace SixteenVideo.Tests
 
         static void Validate(TextBox box, CancelEventArgs e)
         {
-            typeof(Control).GetMethod("OnValidating", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { e });
+            Ui.Invoke(box, "OnValidating", e);
         }
 
         [Fact]

@@ -46,14 +46,20 @@ namespace SixteenVideo.Tests
                 throw new TargetInvocationException(error.Message, error);
         }
 
-        static void Invoke(Control control, string method, EventArgs e)
+        /// <summary>Raises an event of the control (or menu) through its protected On... method.</summary>
+        public static void Invoke(object control, string method, EventArgs e)
         {
-            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
+            control.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
         }
 
         public static void MouseDown(Control control, MouseButtons button, int clicks, System.Drawing.Point at)
         {
             Invoke(control, "OnMouseDown", new MouseEventArgs(button, clicks, at.X, at.Y, 0));
+        }
+
+        public static void MouseUp(Control control)
+        {
+            Invoke(control, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
         }
 
         public static void Key(Control control, Keys keys)
@@ -79,7 +85,7 @@ namespace SixteenVideo.Tests
         /// <summary>Opens the menu (so its items are built and their conditions evaluated) and returns it.</summary>
         public static T Open<T>(T menu) where T : ToolStripDropDown
         {
-            typeof(ToolStripDropDown).GetMethod("OnOpening", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(menu, new object[] { new System.ComponentModel.CancelEventArgs() });
+            Invoke(menu, "OnOpening", new System.ComponentModel.CancelEventArgs());
             return menu;
         }
 
@@ -120,7 +126,7 @@ namespace SixteenVideo.Tests
 
         public static void Click(Control control)
         {
-            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
+            Invoke(control, "OnClick", EventArgs.Empty);
         }
     }
 }
