@@ -1,6 +1,6 @@
 // Stand-in for the host's workbench window: a main menu from /Workbench/MainMenu, a big tool bar
 // of IPictrueShow tiles from /Workbench/BigToolBar, an options dialog of the ISetting pages in
-// /Workbench/Options, and a tab per view content.
+// /Workbench/Options (prepared at the start), and a tab per view content.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -26,6 +26,9 @@ namespace ICSharpCode.SharpDevelop.Gui
 
             tabs.Dock = DockStyle.Fill;
             Controls.Add(tabs);
+            // The option pages are prepared first: building them registers the add-in's string table.
+            foreach (ISetting setting in AddInTree.BuildItems<ISetting>("/Workbench/Options", this, false))
+                setting.InitControl();
             bigToolBar.Dock = DockStyle.Top;
             bigToolBar.ImageScalingSize = new Size(24, 24);
             foreach (object item in AddInTree.BuildItems("/Workbench/BigToolBar", this, false))

@@ -39,6 +39,8 @@ namespace SixteenVideo.Tests
                 Assert.True(workbench.Visible);
                 string[] menus = workbench.MainMenu.Items.Cast<ToolStripItem>().Select(i => i.Name).ToArray();
                 Assert.Contains("SixteenVideo", menus);
+                // The string table is registered from the start, before any option page is opened.
+                Assert.Equal("Video", workbench.MainMenu.Items["SixteenVideo"].Text);
             });
         }
     }
