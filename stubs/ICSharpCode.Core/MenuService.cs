@@ -34,6 +34,8 @@ namespace ICSharpCode.Core
     class MenuCommand : ToolStripMenuItem, IStatusUpdate
     {
         readonly MenuItemDescriptor descriptor;
+        /// <summary>A submenu's refill, run when the menu that holds it opens.</summary>
+        internal Action RefillDropDown;
 
         public MenuCommand(MenuItemDescriptor descriptor)
         {
@@ -205,7 +207,7 @@ namespace ICSharpCode.Core
                         break;
                     case "Menu":
                         ToolStripMenuItem menu = new MenuCommand(descriptor);
-                        Fill(menu.DropDown, descriptor.SubItems, opening);
+                        ((MenuCommand)menu).RefillDropDown = Fill(menu.DropDown, descriptor.SubItems, opening);
                         items.Add(menu);
                         break;
                     default:
@@ -219,22 +221,30 @@ namespace ICSharpCode.Core
         }
 
         /// <summary>
-        /// Fills the drop down now; each time it opens, the builders run again and every item's
-        /// status is updated (the other items, and the commands behind them, are kept).
+        /// Fills the drop down now; each time it (or the menu holding it) opens, the builders run
+        /// again and every item's status is updated (the other items, and the commands behind
+        /// them, are kept). Returns that refill.
         /// </summary>
-        internal static void Fill(ToolStripDropDown dropDown, ArrayList descriptors, bool opening)
+        internal static Action Fill(ToolStripDropDown dropDown, ArrayList descriptors, bool opening)
         {
             Dictionary<MenuItemDescriptor, ToolStripItem> made = new Dictionary<MenuItemDescriptor, ToolStripItem>();
+            Action refill = delegate { Refill(dropDown.Items, descriptors, true, made); };
             Refill(dropDown.Items, descriptors, opening, made);
-            dropDown.Opening += delegate { Refill(dropDown.Items, descriptors, true, made); };
+            dropDown.Opening += delegate { refill(); };
+            return refill;
         }
 
         static void Refill(ToolStripItemCollection items, ArrayList descriptors, bool opening, Dictionary<MenuItemDescriptor, ToolStripItem> made)
         {
             items.Clear();
             items.AddRange(CreateMenuItems(descriptors, opening, made));
-            if (opening)
-                UpdateStatus(items);
+            if (!opening)
+                return;
+            UpdateStatus(items);
+            // A submenu whose items come from a builder would otherwise stay empty and never open.
+            foreach (ToolStripItem item in items)
+                if (item is MenuCommand && ((MenuCommand)item).RefillDropDown != null)
+                    ((MenuCommand)item).RefillDropDown();
         }
 
         internal static void UpdateStatus(ToolStripItemCollection items)

@@ -156,8 +156,8 @@ namespace SixteenVideo.Tests
                 control.ChangeLayout();
 
                 Ui.Open(menu);
+                // Opening the grid's menu, as a right-click does, fills the builder's submenu.
                 ToolStripMenuItem views = (ToolStripMenuItem)Ui.Item(menu.Items, "Explorer views");
-                Ui.Open(views.DropDown);
                 Assert.Equal(new[] { Ui.Res("TORTAVIA.NetView.Zxvnms.DeviceRelation.Classical"), "分类浏览", Ui.Res("ZTE.NetView.AddIn.SixteenVideo.PlayMapList.PlayMapList") }, views.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text));
                 Assert.True(((ToolStripMenuItem)views.DropDownItems[0]).Checked);
                 views.DropDownItems[1].PerformClick();
