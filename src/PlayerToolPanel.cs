@@ -1173,7 +1173,7 @@ namespace SixteenVideo
             {
                 TooltipForm.Instance.FileName = fileName;
                 TooltipForm.Instance.NotShowNextTime = false;
-                TooltipForm.Instance.Show();
+                TooltipForm.Instance.ShowDialog();
             }
         }
 

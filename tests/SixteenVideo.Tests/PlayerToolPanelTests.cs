@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -131,19 +132,24 @@ namespace SixteenVideo.Tests
                 VideoConfigService.ManualPictureSavePath = pictures;
                 VideoConfigService.ShowTooltipForm = true;
                 view.ViewGroup.Play((CameraDevice)ModuleManager.Instance.GetItem("c1"));
-                Ui.Click(Button(view, "CaptureBt"));
+                string shown = null;
+                // The dialog is modal: its own OK button closes it.
+                Ui.Answer(() => Ui.Click(Button(view, "CaptureBt")), dialog =>
+                {
+                    shown = TooltipForm.Instance.FileName;
+                    Ui.Click(Field(dialog, "btnOk"));
+                    return dialog.DialogResult;
+                });
                 string picture = Directory.GetFiles(pictures).Single();
                 Assert.StartsWith("Gate A.01[", Path.GetFileName(picture));
-                Assert.True(TooltipForm.Instance.Visible);
-                Assert.Equal(picture, TooltipForm.Instance.FileName);
-                TooltipForm.Instance.Hide();
+                Assert.Equal(picture, shown);
+                Assert.False(TooltipForm.Instance.Visible);
 
                 Ui.Click(Button(view, "RecordBt"));
                 Assert.True(view.ViewGroup.SelectedItems[0].IsRecording);
-                Ui.Click(Button(view, "StopRecordBt"));
+                Assert.Single(Ui.Answer(() => Ui.Click(Button(view, "StopRecordBt")), dialog => DialogResult.Cancel));
                 Assert.False(view.ViewGroup.SelectedItems[0].IsRecording);
                 Assert.Single(Directory.GetFiles(VideoConfigService.ManualRecordSavePath, "Gate A.01[*"));
-                TooltipForm.Instance.Hide();
             });
         }
 
@@ -163,25 +169,33 @@ namespace SixteenVideo.Tests
                 try
                 {
                     view.ViewGroup.Play((CameraDevice)ModuleManager.Instance.GetItem("c1"));
-                    Ui.Click(Button(view, "CaptureBt"));
-                    TooltipForm form = TooltipForm.Instance;
-                    Assert.Equal(new System.Drawing.Size(381, Field(form, "groupBoxImage").Bottom + 32 + 70), form.Size);
-                    string copy = Field(form, "labFileName").Text;
+                    TooltipForm form = null;
+                    System.Drawing.Size size = default(System.Drawing.Size);
+                    string copy = null;
+                    // The saved dialog is answered by its own buttons; the message boxes they open are answered OK.
+                    List<string> texts = Ui.Answer(() => Ui.Click(Button(view, "CaptureBt")), dialog =>
+                    {
+                        if (!(dialog is TooltipForm))
+                            return DialogResult.OK;
+                        form = (TooltipForm)dialog;
+                        size = form.Size;
+                        copy = Field(form, "labFileName").Text;
+                        Ui.Click(Field(form, "btnHandwork"));
+                        Ui.Click(Field(form, "btnOpenFile"));
+                        ((CheckBox)Field(form, "cBNotShowNextTime")).Checked = true;
+                        Ui.Click(Field(form, "btnOk"));
+                        return form.DialogResult;
+                    });
+                    Assert.Equal(new System.Drawing.Size(381, Field(form, "groupBoxImage").Bottom + 32 + 70), size);
                     Assert.Matches(@"^C777\d{14}000000000011\.jpg$", copy);
-                    Assert.Equal(new[] { Ui.Res("TORTAVIA.NetView.AddIn.SixteenVideo.TooltipForm.ConvertImageSuccess") }, Ui.Answer(() => Ui.Click(Field(form, "btnHandwork"))));
+                    Assert.Equal(Ui.Res("TORTAVIA.NetView.AddIn.SixteenVideo.TooltipForm.ConvertImageSuccess"), texts[1]);
                     Assert.Equal(File.ReadAllBytes(form.FileName), File.ReadAllBytes(copies + "\\" + copy));
-
                     // This machine has no program that opens a picture, so the code's own report shows.
-                    string report = Ui.Answer(() => Ui.Click(Field(form, "btnOpenFile"))).Single();
-                    Assert.EndsWith(form.FileName, report);
-
-                    ((CheckBox)Field(form, "cBNotShowNextTime")).Checked = true;
-                    Ui.Click(Field(form, "btnOk"));
+                    Assert.EndsWith(form.FileName, texts[2]);
                     Assert.False(VideoConfigService.ShowTooltipForm);
 
                     form.FileName = Path.ChangeExtension(form.FileName, ".avi");
                     Assert.Equal(new System.Drawing.Size(381, 326), TooltipForm.Instance.Size);
-                    form.Hide();
                 }
                 finally
                 {

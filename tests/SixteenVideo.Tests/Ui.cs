@@ -96,11 +96,12 @@ namespace SixteenVideo.Tests
         public static List<string> Answer(Action action, Func<Form, DialogResult> answer = null)
         {
             List<string> texts = new List<string>();
-            List<Form> answered = new List<Form>();
+            // Dialogs already open are not this call's; a reused dialog keeps its last DialogResult under Mono.
+            List<Form> answered = Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList();
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += delegate
             {
-                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.DialogResult == DialogResult.None && !answered.Contains(f)).ToList())
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !answered.Contains(f)).ToList())
                 {
                     answered.Add(form);
                     // Answered from the message loop, not from this tick, so that the dialogs it opens are answered too.
