@@ -38,6 +38,8 @@ namespace SixteenVideo
             AcceptButton = ok;
             CancelButton = cancel;
             Controls.AddRange(new Control[] { m_New, m_Name, m_Overwrite, m_List, ok, cancel });
+            // The caller fills CBList before showing the form: with no list there is nothing to overwrite.
+            Load += delegate { m_Overwrite.Enabled = m_List.Items.Count > 0; };
         }
 
         public ComboBox CBList

@@ -82,9 +82,17 @@ namespace SixteenVideo
             return playList;
         }
 
-        /// <summary>A camera that the server no longer has is left out.</summary>
+        /// <summary>
+        /// A camera not yet loaded may be in a child or neighbour domain, whose devices otherwise
+        /// load when its tree node first opens. A camera that the server no longer has is left out.
+        /// </summary>
         static void AddMapping(PlayList playList, string videoNO, string cameraID)
         {
+            Route local = ModuleManager.Instance.LocalRoute;
+            if (ModuleManager.Instance.GetItem(cameraID) == null)
+                foreach (Route route in (local.ChildrenRoutes ?? new List<Route>()).Concat(local.NeighborRoutes))
+                    if (route.RootOffice == null)
+                        route.LoadDevice();
             CameraDevice camera = ModuleManager.Instance.GetItem(cameraID) as CameraDevice;
             if (camera != null)
                 playList.Items.Add(new PlayListItem(videoNO, camera));

@@ -98,6 +98,25 @@ namespace SixteenVideo.Tests
         }
 
         [Fact]
+        public void AFileListKeepsADomainsCamerasAfterARestart()
+        {
+            Ui.Run(() =>
+            {
+                PlayMapListExplorerControl explorer = Open(LocalServer, true);
+                // The East node opened in the tree loads its devices.
+                ModuleManager.Instance.LocalRoute.ChildrenRoutes[0].LoadDevice();
+                VideoViewContent.Instance.ViewGroup.Play((CameraDevice)ModuleManager.Instance.GetItem("east-c1"));
+                Create(explorer, "East");
+                SixteenVideoViewContentHelper.Close();
+
+                Data.Login(LocalServer);
+                PlayListManager manager = new PlayListManager();
+                manager.Load();
+                Assert.Equal(new[] { "c1", "c4", "east-c1" }, manager.PlayList.Single(l => l.Name == "East").Items.Select(i => i.Item.ID));
+            });
+        }
+
+        [Fact]
         public void OnTheServerAListIsCreatedSavedOverRenamedRemovedAndCleared()
         {
             Ui.Run(() =>
@@ -154,7 +173,20 @@ namespace SixteenVideo.Tests
             Ui.Run(() =>
             {
                 PlayMapListExplorerControl explorer = Open(LocalServer, true);
+                // Overwrite is offered only when there is a list to overwrite.
+                bool[] overwrite = new bool[2];
+                Ui.Answer(() => Menu(explorer, "Create").PerformClick(), form =>
+                {
+                    overwrite[0] = PlayerToolPanelTests.Field(form, "m_Overwrite").Enabled;
+                    return DialogResult.Cancel;
+                });
                 Create(explorer, "Gates");
+                Ui.Answer(() => Menu(explorer, "Create").PerformClick(), form =>
+                {
+                    overwrite[1] = PlayerToolPanelTests.Field(form, "m_Overwrite").Enabled;
+                    return DialogResult.Cancel;
+                });
+                Assert.Equal(new[] { false, true }, overwrite);
                 Select(explorer, null);
                 Assert.False(Menu(explorer, "Load").Enabled);
                 Assert.False(Menu(explorer, "Remove").Enabled);
