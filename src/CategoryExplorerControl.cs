@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using ICSharpCode.Core;
 using TORTAVIA.NetView.AddIn;
 using TORTAVIA.NetView.Module;
 using TORTAVIA.NetView.Module.Entity;
@@ -27,6 +28,15 @@ namespace SixteenVideo
                 FillCategory(treeView1.Nodes, category);
             treeView1.AfterSelect += new TreeViewEventHandler(treeView1_AfterSelect);
             treeView1.NodeMouseDoubleClick += new TreeNodeMouseClickEventHandler(treeView1_NodeMouseDoubleClick);
+            treeView1.ContextMenuStrip = MenuService.CreateContextMenu(treeView1, "/Zxvnms/Workbench/SixteenVideos/DeviceExplorer/NewContextMenu");
+            treeView1.MouseDown += new MouseEventHandler(treeView1_MouseDown);
+        }
+
+        void treeView1_MouseDown(object sender, MouseEventArgs e)
+        {
+            TreeNode node = treeView1.GetNodeAt(e.X, e.Y);
+            if (node != null && e.Button == MouseButtons.Right)
+                treeView1.SelectedNode = node;
         }
 
         void FillCategory(TreeNodeCollection nodes, Category category)

@@ -567,6 +567,7 @@ namespace SixteenVideo
                 FillRouteDevice(tn.Tag as Route, tn);
                 tn.Expand();
             }
+            BuildIcon();
         }
 
         /// <summary>
@@ -590,6 +591,7 @@ namespace SixteenVideo
 
                 rootNode.Expand();
 
+                ModuleManager.Instance.LocalRoute.AddNeighborRoute -= new EventHandler<RouteEventArgs>(LocalRoute_AddNeighborRoute);
                 ModuleManager.Instance.LocalRoute.AddNeighborRoute += new EventHandler<RouteEventArgs>(LocalRoute_AddNeighborRoute);
                 //加载上下级路由节点
 

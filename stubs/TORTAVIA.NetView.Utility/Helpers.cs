@@ -141,9 +141,10 @@ namespace TORTAVIA.NetView.NavigationPanel
 
         sealed class AddedOrder : IComparer
         {
+            /// <summary>All nodes rank the same, so the tree's stable sort keeps them as added.</summary>
             public int Compare(object x, object y)
             {
-                return ((TreeNode)x).Index.CompareTo(((TreeNode)y).Index);
+                return 0;
             }
         }
     }

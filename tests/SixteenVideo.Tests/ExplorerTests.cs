@@ -114,7 +114,7 @@ namespace SixteenVideo.Tests
         }
 
         [Fact]
-        public void ReloadRefillsTheDeviceTreeFromTheServer()
+        public void TheToolBarsReloadRefillsTheTreeWithItsIconsAndOrderAndEachNewNeighbourOnce()
         {
             Ui.Run(() =>
             {
@@ -122,9 +122,19 @@ namespace SixteenVideo.Tests
                 Form form;
                 Explorer explorer = ShowExplorer(out form);
                 TreeView tree = DeviceTree(explorer);
-                Data.Login(Data.Server.Replace("Station A", "Station A2"));
-                new SixteenVideoTreeViewUpdate().Run();
-                Assert.Equal("Station A2", tree.Nodes[0].Nodes[0].Text);
+                ModuleManager server = Data.Login(Data.Server.Replace("Station A", "Station A2"));
+                ((DODevice)server.GetItem("do1")).State = DIDOState.On;
+                ((CameraDevice)server.GetItem("c1")).IsPlaying = true;
+                ToolStripItem reload = explorer.Controls.OfType<ToolStrip>().Select(t => t.Items["ReloadDevices"]).Single(i => i != null);
+                reload.PerformClick();
+                reload.PerformClick();
+                Assert.Equal(new[] { "Root", "East", "West" }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text));
+                Assert.Equal(new[] { "Station A2", "Station B" }, tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+                Assert.Equal(new[] { "Gate A", "Hall A", "Yard A", "Door contact", "Siren", "Lamp" }, Node(tree, "Encoder A").Nodes.Cast<TreeNode>().Select(n => n.Text));
+                Assert.Equal(tree.ImageList.Images.IndexOfKey("DODeviceOpen"), Node(tree, "Siren").ImageIndex);
+                Assert.Equal(tree.ImageList.Images.IndexOfKey("CameraDevicePlaying"), Node(tree, "Gate A").ImageIndex);
+                server.LocalRoute.AddNeighbor(new Route { DomainName = "north", RouteName = "North", CmsType = CmsRelation.SubClient });
+                Assert.Single(tree.Nodes.Cast<TreeNode>(), n => n.Text == "North");
                 form.Close();
                 explorer.Dispose();
             });

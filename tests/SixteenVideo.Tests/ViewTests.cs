@@ -171,6 +171,26 @@ namespace SixteenVideo.Tests
         }
 
         [Fact]
+        public void PatrolStartsOnACategoryFromTheCategoryTreesContextMenu()
+        {
+            Ui.Run(() =>
+            {
+                VideoViewContent view = OpenView();
+                view.ViewGroup.CurrentLayout = LayoutFourRegister.Instance.GetLayout();
+                TORTAVIA.NetView.AddIn.IExplorerViewContent categories = view.Explorer.ViewContentCollection.Single(c => c is CategoryExplorerContent);
+                view.Explorer.ShowView(categories);
+                TreeView tree = ((CategoryExplorerControl)categories.Control).treeView1;
+                tree.SelectedNode = tree.Nodes[1];
+                Ui.MouseDown(tree, MouseButtons.Right, 1, tree.Nodes[0].Bounds.Location + new System.Drawing.Size(2, 2));
+                Assert.Equal("Gates", tree.SelectedNode.Text);
+                Ui.Item(Ui.Open(tree.ContextMenuStrip).Items, "StartFlip").PerformClick();
+                Assert.True(view.ViewGroup.Manager.IsFliping);
+                Assert.Equal(new[] { "Gate A", "Gate B", "Hall A", "Hall B" }, Enumerable.Range(1, 4).Select(n => Playing(Window(view.ViewGroup, n))));
+                view.ViewGroup.Manager.StopPatrolor();
+            });
+        }
+
+        [Fact]
         public void PatrolPlaysTheCamerasPageByPage()
         {
             Ui.Run(() =>
