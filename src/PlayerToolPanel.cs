@@ -1139,7 +1139,7 @@ namespace SixteenVideo
                    if (fileName != string.Empty)
                     {
                         play.StartRecordVideo(fileName);
-                        m_RecordFile = fileName;
+                        m_RecordFiles[GroupPlay.SelectedItems[0]] = fileName;
                     }
                 }
                 catch (Exception ex)
@@ -1160,11 +1160,12 @@ namespace SixteenVideo
                 // Unlike capture and record, this call has no try block, so an exception from
                 // StopRecordVideo reaches the click dispatcher.
                 GroupPlay.SelectedItems[0].StopRecordVideo();
-                ShowSaved(m_RecordFile);
+                ShowSaved(m_RecordFiles[GroupPlay.SelectedItems[0]]);
             }
         }
 
-        string m_RecordFile;
+        /// <summary>The file each window records to.</summary>
+        readonly Dictionary<IPlay, string> m_RecordFiles = new Dictionary<IPlay, string>();
 
         /// <summary>Shows the "file saved" dialog for the file, unless the user turned it off.</summary>
         void ShowSaved(string fileName)

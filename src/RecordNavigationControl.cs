@@ -145,7 +145,13 @@ namespace SixteenVideo
             FileSearch search = new FileSearch(camera, m_Start.Value, m_End.Value, (FileType)m_FileType.SelectedItem, StoreType);
             search.SearchFileOver += delegate
             {
-                m_Files = search.Files;
+                // A file found again that still plays keeps its object, which its window holds.
+                List<VideoFile> files = new List<VideoFile>(search.Files);
+                foreach (QueryFileInfo old in m_Files)
+                    for (int i = 0; old.IsPlaying && i < files.Count; i++)
+                        if (files[i].FileName == old.FileName && files[i].SourceFilePosition == old.SourceFilePosition)
+                            files[i] = old;
+                m_Files = files;
                 RefreshFileList();
             };
             search.Search();

@@ -69,6 +69,7 @@ namespace SixteenVideo
             // Subscribed once per opened view and removed in WorkbenchWindow_CloseEvent; Open
             // returns early above so the handler is not added twice.
             AlarmPlayers.Instance.AlarmWindowsSaved += new EventHandler(Instance_AlarmWindowsSaved);
+            Instance_AlarmWindowsSaved(null, EventArgs.Empty);
 
             SixteenVideoContent.WorkbenchWindow.CloseEvent += new EventHandler(WorkbenchWindow_CloseEvent);
             // Focuses the first window that is not reserved for alarm video, so live viewing does

@@ -81,7 +81,8 @@ namespace SixteenVideo
             m_ViewGroup.Dock = DockStyle.Fill;
             m_Split.Panel2.Controls.Add(m_ViewGroup);
             m_Navigation.Dock = DockStyle.Right;
-            m_Navigation.Width = 230;
+            // The PTZ page is drawn 264 px wide under Mono's font scaling.
+            m_Navigation.Width = 270;
             m_Split.Panel2.Controls.Add(m_Navigation);
             Controls.Add(m_Split);
 
@@ -167,6 +168,7 @@ namespace SixteenVideo
         public void ChangeLayout()
         {
             IsShowDeviceTree = !IsShowDeviceTree;
+            m_Navigation.Visible = IsShowDeviceTree;
         }
     }
 }

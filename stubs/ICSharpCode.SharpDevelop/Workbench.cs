@@ -22,6 +22,7 @@ namespace ICSharpCode.SharpDevelop.Gui
         {
             Text = "Workbench";
             Size = new Size(1024, 768);
+            WindowState = FormWindowState.Maximized;
             WorkbenchSingleton.Workbench = this;
 
             tabs.Dock = DockStyle.Fill;
@@ -73,7 +74,7 @@ namespace ICSharpCode.SharpDevelop.Gui
                 fullScreen = value;
                 mainMenu.Visible = bigToolBar.Visible = !value;
                 FormBorderStyle = value ? FormBorderStyle.None : FormBorderStyle.Sizable;
-                WindowState = value ? FormWindowState.Maximized : FormWindowState.Normal;
+                WindowState = FormWindowState.Maximized;
             }
         }
 

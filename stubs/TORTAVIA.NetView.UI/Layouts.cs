@@ -144,7 +144,7 @@ namespace TORTAVIA.NetView.UI
     public sealed class LayoutWideSevenRegister : LayoutRegister
     {
         public static readonly LayoutWideSevenRegister Instance = new LayoutWideSevenRegister();
-        public override LayoutEngine GetLayout() { return new AbstractLayoutEngine("LayoutWideSeven", 4, 3, new Rectangle(0, 0, 3, 3)); }
+        public override LayoutEngine GetLayout() { return new AbstractLayoutEngine("LayoutWideSeven", 4, 3, new Rectangle(0, 0, 3, 2)); }
     }
 
     public sealed class LayoutWideNineRegister : LayoutRegister

@@ -274,7 +274,6 @@ namespace TORTAVIA.NetView.UI
             BackColor = Color.DimGray;
             for (int i = 0; i < 16; i++)
                 Controls.Add(new ControlViewPlay(i + 1));
-            flipTimer.Interval = PropertyService.Get("FlipTime", 10) * 1000;
             flipTimer.Tick += delegate { NextPatrolor(); };
         }
 
@@ -353,6 +352,7 @@ namespace TORTAVIA.NetView.UI
             patrolCameras = cameras;
             patrolPage = 0;
             IsFliping = true;
+            flipTimer.Interval = AddIn.VideoConfigService.FlipTime * 1000;
             IsAutoFlip = autoFlip;
             ShowPatrolPage();
         }

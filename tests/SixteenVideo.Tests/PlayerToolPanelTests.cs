@@ -146,10 +146,23 @@ namespace SixteenVideo.Tests
                 Assert.False(TooltipForm.Instance.Visible);
 
                 Ui.Click(Button(view, "RecordBt"));
-                Assert.True(view.ViewGroup.SelectedItems[0].IsRecording);
-                Assert.Single(Ui.Answer(() => Ui.Click(Button(view, "StopRecordBt")), dialog => DialogResult.Cancel));
-                Assert.False(view.ViewGroup.SelectedItems[0].IsRecording);
-                Assert.Single(Directory.GetFiles(VideoConfigService.ManualRecordSavePath, "Gate A.01[*"));
+                IPlay first = view.ViewGroup.SelectedItems[0];
+                Assert.True(first.IsRecording);
+                // Each window keeps its record file: stopping the first names the first's file.
+                ControlViewPlay second = (ControlViewPlay)view.ViewGroup.Play((CameraDevice)ModuleManager.Instance.GetItem("c4"));
+                view.ViewGroup.Manager.SelectedPlay = second;
+                Ui.Click(Button(view, "RecordBt"));
+                view.ViewGroup.Manager.SelectedPlay = (ControlViewPlay)first;
+                string stopped = null;
+                Ui.Answer(() => Ui.Click(Button(view, "StopRecordBt")), dialog =>
+                {
+                    stopped = TooltipForm.Instance.FileName;
+                    return DialogResult.Cancel;
+                });
+                Assert.False(first.IsRecording);
+                Assert.True(second.IsRecording);
+                Assert.Equal(Directory.GetFiles(VideoConfigService.ManualRecordSavePath, "Gate A.01[*").Single(), stopped);
+                second.StopRecordVideo();
             });
         }
 

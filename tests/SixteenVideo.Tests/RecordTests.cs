@@ -112,6 +112,16 @@ namespace SixteenVideo.Tests
 
                 records.PlayFile(file);
                 window = view.ViewGroup.Manager.Controls.Cast<ControlViewPlay>().Single(w => w.Player is IFilePlayBack);
+                // A new search still knows that the file plays, and its Stop stops that window.
+                Ui.Click(PlayerToolPanelTests.Field(records, "m_Search"));
+                Pump();
+                Assert.Equal("Playing", list.Items[0].SubItems[4].Text);
+                list.Items[0].Selected = true;
+                Menu(records, "Stop").PerformClick();
+                Assert.False(window.IsPlaying);
+
+                records.PlayFile(file);
+                window = view.ViewGroup.Manager.Controls.Cast<ControlViewPlay>().Single(w => w.Player is IFilePlayBack);
                 window.Stop();
                 Assert.False(file.IsPlaying);
             });

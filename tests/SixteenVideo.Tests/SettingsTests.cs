@@ -124,6 +124,11 @@ namespace SixteenVideo.Tests
                 Data.Login(server);
                 Options<AlarmPlayConfigSetting>(setting =>
                     Assert.Equal(new[] { 1, 3 }, setting.Control.Controls.OfType<ViewPanel>().Where(t => t.State).Select(t => t.NO).OrderBy(n => n)));
+                // After a restart the saved windows are skipped from the start.
+                QueueManager.ExcludeList.Clear();
+                view = ViewTests.OpenView(server);
+                view.ViewGroup.Manager.SelectedPlay = null;
+                Assert.Equal(2, ((ControlViewPlay)view.ViewGroup.Play((CameraDevice)ModuleManager.Instance.GetItem("c1"))).VideoNo);
                 QueueManager.ExcludeList.Clear();
             });
         }
