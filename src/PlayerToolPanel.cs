@@ -1160,7 +1160,13 @@ namespace SixteenVideo
                 // Unlike capture and record, this call has no try block, so an exception from
                 // StopRecordVideo reaches the click dispatcher.
                 GroupPlay.SelectedItems[0].StopRecordVideo();
-                ShowSaved(m_RecordFiles[GroupPlay.SelectedItems[0]]);
+                // A window that was not recording saved no file.
+                string file;
+                if (m_RecordFiles.TryGetValue(GroupPlay.SelectedItems[0], out file))
+                {
+                    m_RecordFiles.Remove(GroupPlay.SelectedItems[0]);
+                    ShowSaved(file);
+                }
             }
         }
 
