@@ -14,6 +14,7 @@ namespace SixteenVideo.Tests
     static class Ui
     {
         static Form loop;
+        static Exception escaped;
 
         static Ui()
         {
@@ -22,6 +23,9 @@ namespace SixteenVideo.Tests
             Form form = null;
             Thread thread = new Thread(() =>
             {
+                // An exception from a timer or a posted call fails the test that was running, not the loop.
+                Application.SetUnhandledExceptionMode(UnhandledExceptionMode.CatchException);
+                Application.ThreadException += (s, e) => escaped = e.Exception;
                 form = new Form();
                 IntPtr handle = form.Handle;
                 ready.Set();
@@ -42,6 +46,8 @@ namespace SixteenVideo.Tests
                 try { action(); }
                 catch (Exception e) { error = e; }
             });
+            error = error ?? escaped;
+            escaped = null;
             if (error != null)
                 throw new TargetInvocationException(error.Message, error);
         }

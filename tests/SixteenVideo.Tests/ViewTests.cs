@@ -171,26 +171,6 @@ namespace SixteenVideo.Tests
         }
 
         [Fact]
-        public void PatrolStartsOnACategoryFromTheCategoryTreesContextMenu()
-        {
-            Ui.Run(() =>
-            {
-                VideoViewContent view = OpenView();
-                view.ViewGroup.CurrentLayout = LayoutFourRegister.Instance.GetLayout();
-                TORTAVIA.NetView.AddIn.IExplorerViewContent categories = view.Explorer.ViewContentCollection.Single(c => c is CategoryExplorerContent);
-                view.Explorer.ShowView(categories);
-                TreeView tree = ((CategoryExplorerControl)categories.Control).treeView1;
-                tree.SelectedNode = tree.Nodes[1];
-                Ui.MouseDown(tree, MouseButtons.Right, 1, tree.Nodes[0].Bounds.Location + new System.Drawing.Size(2, 2));
-                Assert.Equal("Gates", tree.SelectedNode.Text);
-                Ui.Item(Ui.Open(tree.ContextMenuStrip).Items, "StartFlip").PerformClick();
-                Assert.True(view.ViewGroup.Manager.IsFliping);
-                Assert.Equal(new[] { "Gate A", "Gate B", "Hall A", "Hall B" }, Enumerable.Range(1, 4).Select(n => Playing(Window(view.ViewGroup, n))));
-                view.ViewGroup.Manager.StopPatrolor();
-            });
-        }
-
-        [Fact]
         public void PatrolPlaysTheCamerasPageByPage()
         {
             Ui.Run(() =>
@@ -239,15 +219,18 @@ namespace SixteenVideo.Tests
         }
 
         [Fact]
-        public void PatrolOfACategoryTakesItsCamerasAndThoseOfItsSubcategories()
+        public void PatrolOfACategoryFromItsTreesMenuTakesItsCamerasAndThoseOfItsSubcategories()
         {
             Ui.Run(() =>
             {
                 VideoViewContent view = OpenView();
                 view.ViewGroup.CurrentLayout = LayoutSixteenRegister.Instance.GetLayout();
+                view.Explorer.ShowView(view.Explorer.ViewContentCollection[1]);
                 TreeView tree = ((CategoryExplorerControl)view.Explorer.ViewContentCollection[1].Control).treeView1;
-                tree.SelectedNode = tree.Nodes[0];
-                new StartFlip { Owner = tree }.Run();
+                tree.SelectedNode = tree.Nodes[1];
+                // A right-click selects the category under the mouse; its menu starts the patrol.
+                Ui.MouseDown(tree, MouseButtons.Right, 1, tree.Nodes[0].Bounds.Location + new System.Drawing.Size(2, 2));
+                Ui.Item(Ui.Open(tree.ContextMenuStrip).Items, "StartFlip").PerformClick();
                 Assert.Equal(new[] { "Gate A", "Gate B", "Hall A", "Hall B" },
                     view.ViewGroup.Manager.Controls.Cast<ControlViewPlay>().Select(Playing).Where(n => n != null));
                 new StopFlip().Run();
