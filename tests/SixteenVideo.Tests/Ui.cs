@@ -102,6 +102,7 @@ namespace SixteenVideo.Tests
         public static List<string> Answer(Action action, Func<Form, DialogResult> answer = null)
         {
             List<string> texts = new List<string>();
+            Exception failure = null;
             // Dialogs already open are not this call's; a reused dialog keeps its last DialogResult under Mono.
             List<Form> answered = Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList();
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
@@ -115,13 +116,17 @@ namespace SixteenVideo.Tests
                     {
                         FieldInfo message = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                         texts.Add(message == null ? form.Text : (string)message.GetValue(form));
-                        form.DialogResult = answer == null ? DialogResult.OK : answer(form);
+                        try { form.DialogResult = answer == null ? DialogResult.OK : answer(form); }
+                        catch (Exception e) { failure = failure ?? e; form.DialogResult = DialogResult.Cancel; }
                     });
                 }
             };
             timer.Start();
             try { action(); }
             finally { timer.Dispose(); }
+            // A failed answer closed its dialog so that the test fails instead of waiting.
+            if (failure != null)
+                throw new TargetInvocationException(failure.Message, failure);
             return texts;
         }
 
