@@ -148,9 +148,11 @@ namespace SixteenVideo
                 // A file found again that still plays keeps its object, which its window holds.
                 List<VideoFile> files = new List<VideoFile>(search.Files);
                 foreach (QueryFileInfo old in m_Files)
-                    for (int i = 0; old.IsPlaying && i < files.Count; i++)
-                        if (files[i].FileName == old.FileName && files[i].SourceFilePosition == old.SourceFilePosition)
-                            files[i] = old;
+                {
+                    int i = files.FindIndex(f => f.FileName == old.FileName && f.SourceFilePosition == old.SourceFilePosition);
+                    if (old.IsPlaying && i >= 0)
+                        files[i] = old;
+                }
                 m_Files = files;
                 RefreshFileList();
             };

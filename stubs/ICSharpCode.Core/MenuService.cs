@@ -206,8 +206,8 @@ namespace ICSharpCode.Core
                                 items.Add(item);
                         break;
                     case "Menu":
-                        ToolStripMenuItem menu = new MenuCommand(descriptor);
-                        ((MenuCommand)menu).RefillDropDown = Fill(menu.DropDown, descriptor.SubItems, opening);
+                        MenuCommand menu = new MenuCommand(descriptor);
+                        menu.RefillDropDown = Fill(menu.DropDown, descriptor.SubItems, opening);
                         items.Add(menu);
                         break;
                     default:

@@ -68,13 +68,7 @@ namespace TORTAVIA.NetView.Utility
 
         public static List<TreeNode> GetAllNodes(this TreeView tree)
         {
-            List<TreeNode> nodes = new List<TreeNode>();
-            foreach (TreeNode node in tree.Nodes)
-            {
-                nodes.Add(node);
-                nodes.AddRange(node.GetAllNodes());
-            }
-            return nodes;
+            return AllNodes(tree.Nodes);
         }
 
         /// <summary>The nodes below the node (not the node itself).</summary>
@@ -85,11 +79,17 @@ namespace TORTAVIA.NetView.Utility
 
         public static List<TreeNode> GetAllNodes(this TreeNode node)
         {
+            return AllNodes(node.Nodes);
+        }
+
+        /// <summary>The nodes and, after each, all the nodes below it.</summary>
+        static List<TreeNode> AllNodes(TreeNodeCollection collection)
+        {
             List<TreeNode> nodes = new List<TreeNode>();
-            foreach (TreeNode child in node.Nodes)
+            foreach (TreeNode node in collection)
             {
-                nodes.Add(child);
-                nodes.AddRange(child.GetAllNodes());
+                nodes.Add(node);
+                nodes.AddRange(AllNodes(node.Nodes));
             }
             return nodes;
         }
