@@ -176,11 +176,13 @@ namespace SixteenVideo
                 if (route != null)
                 {
 
-                    Login login = new Login(route);
-                    // Cancelling keeps the item so the user can retry.
-                    if (login.ShowDialog() == DialogResult.OK)
+                    using (Login login = new Login(route))
                     {
-                        item.Remove();//倒入成功，删除
+                        // Cancelling keeps the item so the user can retry.
+                        if (login.ShowDialog() == DialogResult.OK)
+                        {
+                            item.Remove();//倒入成功，删除
+                        }
                     }
                 }
             }

@@ -212,6 +212,7 @@ namespace SixteenVideo
             // toolTip1 was created with components, so it is released together with them here.
             if (disposing)
             {
+                ICSharpCode.Core.ResourceService.LanguageChanged -= new EventHandler(ResourceService_LanguageChanged);
                 if (components != null)
                 {
                     components.Dispose();

@@ -31,6 +31,12 @@ namespace SixteenVideo
             {
                 components.Dispose();
             }
+            // A parent disposing this control comes here, not to Dispose() below, which detaches
+            // the handlers.
+            if (disposing)
+            {
+                Dispose();
+            }
             base.Dispose(disposing);
         }
 
@@ -150,14 +156,15 @@ namespace SixteenVideo
         /// Selected also takes default drawing.
         /// </summary>
         private void treeView1_DrawNode(object sender, DrawTreeNodeEventArgs e) {
-            Graphics g = this.CreateGraphics();
-            
-            e.Graphics.FillRectangle(Brushes.White, e.Node.Bounds);
-            if (e.State == TreeNodeStates.Selected) {
-                e.Graphics.FillRectangle(new SolidBrush(Color.DarkBlue), e.Node.Bounds);
-                e.Graphics.DrawString(e.Node.Text, treeView1.Font, new SolidBrush(Color.White), e.Bounds.Left, e.Bounds.Top);
-            } else {
-                e.DrawDefault = true;
+            using (Graphics g = this.CreateGraphics()) {
+
+                e.Graphics.FillRectangle(Brushes.White, e.Node.Bounds);
+                if (e.State == TreeNodeStates.Selected) {
+                    e.Graphics.FillRectangle(Brushes.DarkBlue, e.Node.Bounds);
+                    e.Graphics.DrawString(e.Node.Text, treeView1.Font, Brushes.White, e.Bounds.Left, e.Bounds.Top);
+                } else {
+                    e.DrawDefault = true;
+                }
             }
         }
 
@@ -443,8 +450,8 @@ namespace SixteenVideo
                     treeNode.SelectedImageIndex = treeNode.ImageIndex;
 
                     // The camera's PlayingChanged subscription lets the icon follow its playing
-                    // state. Dispose removes it by walking all cameras known to the module
-                    // manager.
+                    // state; a rebuild replaces it. Dispose removes it by walking all cameras
+                    // known to the module manager.
                     foreach (MasterRelation vMasterRelation in vEncoderDevice.Children.GetItems<MasterRelation>())
                     {
                         Device vEncoder = vMasterRelation.ChildDevice;
@@ -453,6 +460,7 @@ namespace SixteenVideo
                         treeNodeEncoder.ImageIndex = treeNodeEncoder.SelectedImageIndex = ImageListHelperEx.GetImageIndex16X16(vEncoder.GetType());
                         if (vEncoder is TORTAVIA.NetView.Module.Entity.CameraDevice)
                         {
+                            (vEncoder as TORTAVIA.NetView.Module.Entity.CameraDevice).PlayingChanged -= new EventHandler<EventArgs>(ClassicalStyleExplorerControl_PlayingChanged);
                             (vEncoder as TORTAVIA.NetView.Module.Entity.CameraDevice).PlayingChanged += new EventHandler<EventArgs>(ClassicalStyleExplorerControl_PlayingChanged);
                         }
                     }
@@ -692,6 +700,7 @@ namespace SixteenVideo
             }
             ModuleManager.Instance.LocalRoute.AddNeighborRoute -= new EventHandler<RouteEventArgs>(LocalRoute_AddNeighborRoute);
             ModuleManager.Instance.RouteDeviceRefrsh -= new EventHandler<RouteEventArgs>(Instance_RouteDeviceRefrsh);
+            ModuleManager.Instance.LoadPercent -= new EventHandler<LoadEventArgs>(Instance_LoadPercent);
             TreeSortService.Instance.CheckedEvent -= new EventHandler<EventArgs>(Instance_CheckedEvent);
         }
 

@@ -289,6 +289,7 @@ namespace SixteenVideo
                         ccvp.Kicked -= new EventHandler<KickedEventArgs>(ccvp_Kicked);
                         ccvp.RequestFailed -= new EventHandler<EntityEventArgs<Role>>(ccvp_RequestFailed);
                         ccvp.LockFailed -= new EventHandler<EntityEventArgs<Role>>(ccvp_LockFailed);
+                        ccvp.MouseFunctionStateChanging -= new EventHandler<MouseFunctionStateChangingEventArgs>(ccvp_MouseFunctionStateChanging);
                     }
                 }
             }
@@ -323,10 +324,16 @@ namespace SixteenVideo
             IControlContestViewPlay ccvp = cvp.Player as IControlContestViewPlay;
             if (ccvp != null)
             {
+                // Linking this player may have hooked them already; they are hooked once.
+                ccvp.CapturedChanged -= new EventHandler<EventArgs>(ccvp_CapturedChanged);
                 ccvp.CapturedChanged += new EventHandler<EventArgs>(ccvp_CapturedChanged);
+                ccvp.LockedChanged -= new EventHandler<EventArgs>(ccvp_LockedChanged);
                 ccvp.LockedChanged += new EventHandler<EventArgs>(ccvp_LockedChanged);
+                ccvp.Kicked -= new EventHandler<KickedEventArgs>(ccvp_Kicked);
                 ccvp.Kicked += new EventHandler<KickedEventArgs>(ccvp_Kicked);
+                ccvp.RequestFailed -= new EventHandler<EntityEventArgs<Role>>(ccvp_RequestFailed);
                 ccvp.RequestFailed += new EventHandler<EntityEventArgs<Role>>(ccvp_RequestFailed);
+                ccvp.LockFailed -= new EventHandler<EntityEventArgs<Role>>(ccvp_LockFailed);
                 ccvp.LockFailed += new EventHandler<EntityEventArgs<Role>>(ccvp_LockFailed);
             }
         }

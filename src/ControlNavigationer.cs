@@ -310,6 +310,7 @@ namespace SixteenVideo
                             icp.Kicked -= new EventHandler<KickedEventArgs>(ccvp_Kicked);
                             icp.RequestFailed -= new EventHandler<EntityEventArgs<Role>>(ccvp_RequestFailed);
                             icp.LockFailed -= new EventHandler<EntityEventArgs<Role>>(ccvp_LockFailed);
+                            icp.MouseFunctionStateChanging -= new EventHandler<MouseFunctionStateChangingEventArgs>(ccvp_MouseFunctionStateChanging);
                         }
                     }
                 }
@@ -347,10 +348,16 @@ namespace SixteenVideo
                 IControlableViewPlay icc = cvp.Player as IControlableViewPlay;
                 if (icc != null)
                 {
+                    // Linking this player may have hooked them already; they are hooked once.
+                    icc.CapturedChanged -= new EventHandler<EventArgs>(ccvp_CapturedChanged);
                     icc.CapturedChanged += new EventHandler<EventArgs>(ccvp_CapturedChanged);
+                    icc.LockedChanged -= new EventHandler<EventArgs>(ccvp_LockedChanged);
                     icc.LockedChanged += new EventHandler<EventArgs>(ccvp_LockedChanged);
+                    icc.Kicked -= new EventHandler<KickedEventArgs>(ccvp_Kicked);
                     icc.Kicked += new EventHandler<KickedEventArgs>(ccvp_Kicked);
+                    icc.RequestFailed -= new EventHandler<EntityEventArgs<Role>>(ccvp_RequestFailed);
                     icc.RequestFailed += new EventHandler<EntityEventArgs<Role>>(ccvp_RequestFailed);
+                    icc.LockFailed -= new EventHandler<EntityEventArgs<Role>>(ccvp_LockFailed);
                     icc.LockFailed += new EventHandler<EntityEventArgs<Role>>(ccvp_LockFailed);
                 }
             }

@@ -25,15 +25,19 @@ namespace SixteenVideo
                 if (tv.SelectedNode.Tag is EncoderDevice)
                 {
                     EncoderDevice ed = (EncoderDevice)tv.SelectedNode.Tag;
-                    EncoderDeviceDeployment edd = new EncoderDeviceDeployment(ed);
                     // Modal; the command waits until the dialog closes.
-                    edd.ShowDialog();
+                    using (EncoderDeviceDeployment edd = new EncoderDeviceDeployment(ed))
+                    {
+                        edd.ShowDialog();
+                    }
                 }
                 else if (tv.SelectedNode.Tag is DIDevice)
                 {
                     DIDevice did = (DIDevice)tv.SelectedNode.Tag;
-                    DIDeployment diDeploy = new DIDeployment(did);
-                    diDeploy.ShowDialog();
+                    using (DIDeployment diDeploy = new DIDeployment(did))
+                    {
+                        diDeploy.ShowDialog();
+                    }
                 }
             }
         }

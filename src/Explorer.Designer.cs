@@ -10,6 +10,12 @@ namespace SixteenVideo {
         /// </summary>
         /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
         protected override void Dispose(bool disposing) {
+            // A parent disposing this explorer comes here: Dispose() disposes the view contents
+            // first, then comes back here once the collection is gone.
+            if (disposing && workbenchContentCollection != null) {
+                Dispose();
+                return;
+            }
             if (disposing && (components != null)) {
                 components.Dispose();
             }

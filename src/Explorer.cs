@@ -145,10 +145,11 @@ namespace SixteenVideo
                     this.SearchControl.Visible = searchable.Visible;
 
                     // This is attached once per view, when it is first added, and keeps the search
-                    // bar's visibility in step with the view's Visible flag.
+                    // bar's visibility in step with the Visible flag of the view it searches.
                     searchable.VisibleChanged += delegate(object c, EventArgs e)
                     {
-                        this.SearchControl.Visible = searchable.Visible;
+                        if (this.SearchControl.Searchable == searchable)
+                            this.SearchControl.Visible = searchable.Visible;
                     };
                 }
                 else
@@ -241,6 +242,9 @@ namespace SixteenVideo
 
         protected internal void UpdateToolbar()
         {
+            // CreateToolbars gives null when no tool bars are configured.
+            if (TreeViewToolBars == null)
+                return;
             foreach (ToolStrip toolBar in TreeViewToolBars)
             {
                 ToolbarService.UpdateToolbar(toolBar);
@@ -251,8 +255,8 @@ namespace SixteenVideo
         #region IDisposable 成员
 
         /// <summary>
-        /// This hides Control.Dispose rather than overriding it, so it runs only when called
-        /// through an Explorer reference. Afterwards ViewContentCollection returns null.
+        /// This hides Control.Dispose; a parent disposing the explorer reaches it through
+        /// Dispose(bool). Afterwards ViewContentCollection returns null.
         /// </summary>
         public new void Dispose()
         {

@@ -90,10 +90,11 @@ namespace SixteenVideo
         }
 
         /// <summary>
-        /// When set, the first reply triggers one extra StoreServer query with is_n1bak=1; it is
-        /// reset after that query so the chain runs only once.
+        /// When set, the first reply of each search triggers one extra StoreServer query with
+        /// is_n1bak=1; m_N1BackPending is reset after that query so the chain runs it only once.
         /// </summary>
         private bool m_IsN1Back;
+        private bool m_N1BackPending;
         public FileSearch(CameraDevice CameraDevice, DateTime StartTime, DateTime EndTime, FileType FileType, StoreType StoreType,bool IsN1Back)
             : this(CameraDevice, StartTime, EndTime, FileType,StoreType)
         {
@@ -155,6 +156,7 @@ namespace SixteenVideo
             try
             {
                 m_Files.Clear();
+                m_N1BackPending = m_IsN1Back;
 
                 if (m_FileStoreType == StoreType.All)
                 {
@@ -311,9 +313,9 @@ namespace SixteenVideo
                 // Follow-up queries return before SearchFileOver is raised, so the event fires
                 // only after the last query of the chain. The N1 backup query runs before the
                 // Forward query of an All search.
-                if (m_IsN1Back)
+                if (m_N1BackPending)
                 {
-                    m_IsN1Back = false;
+                    m_N1BackPending = false;
 
                     Send(StoreType.StoreServer,true);
                     return;

@@ -20,18 +20,18 @@ namespace SixteenVideo
        
         protected override void InternalRun()
         {
-            // isSuccess is never set to true, so the navigation panel commands below run after
-            // every attempt.
+            // The navigation panel commands below run only when the picker failed.
             bool isSuccess = false;
             try
             {
                 this.showPopMenu();
+                isSuccess = true;
             }
-            catch
+            catch (Exception ex)
             {
-                // Exceptions from the picker are swallowed here and never reach
-                // ExecuteCatchedException.
+                // The picker's error is shown here, and the navigation panel is offered instead.
                 isSuccess = false;
+                ExecuteCatchedException(ex);
             }
 
             if (!isSuccess)

@@ -112,12 +112,12 @@ namespace SixteenVideo
         /// <summary>
         /// The class lists IDisposable again, so this method implements IDisposable.Dispose. A call
         /// through a Control or Component reference, such as a parent disposing its child controls,
-        /// skips it: the button count is not saved and the contents are not disposed here.
+        /// skips it: the contents are then disposed with their controls, and Dispose(bool) saves
+        /// the button count.
         /// </summary>
         public new void Dispose()
         {
             this.Load -= new EventHandler(Navigation_Load);
-            ModuleManager.Instance.Context.User.PropertyService.Set("DisplayedButtonCount", navigateBar.DisplayedButtonCount);
             foreach (INavigationViewContent c in m_NavigationViewContentCollection)
             {
                 c.Dispose();
@@ -151,6 +151,10 @@ namespace SixteenVideo
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                ModuleManager.Instance.Context.User.PropertyService.Set("DisplayedButtonCount", navigateBar.DisplayedButtonCount);
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();

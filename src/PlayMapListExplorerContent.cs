@@ -178,6 +178,7 @@ namespace SixteenVideo
 
 		public void Dispose()
 		{
+			ResourceService.LanguageChanged -= new EventHandler(this.ResourceService_LanguageChanged);
 			pmec.Dispose();
 		}
 

@@ -458,6 +458,7 @@ namespace SixteenVideo
                 catch (Exception err)
                 {
                     LoggingService.Error("Remove selected playlist failed!\r\n" + err);
+                    MessageService.ShowError(err.Message);
                 }
             }
         }

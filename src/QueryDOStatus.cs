@@ -15,13 +15,14 @@ namespace SixteenVideo
     public class QueryDOStatus : CatchedExceptionCommand
     {
         /// <summary>
-        /// Node selected when the query was sent; the callback updates its children, so a later
-        /// query replaces it before an earlier reply may land.
+        /// Node selected when the query was sent; it goes with the query, so each reply updates
+        /// the children of its own node.
         /// </summary>
         private TreeNode tn;
         private void Proxy_AsyncProcessCompleted(object sender, AsyncProcessCompletedEventArgs e)
         {
-            EncoderDevice ed = e.UserState as EncoderDevice;
+            TreeNode tn = e.UserState as TreeNode;
+            EncoderDevice ed = tn.Tag as EncoderDevice;
             System.Data.DataSet ds = e.DataSet;
             // On error the dataset is ignored and no icon changes.
             if (e.Error != null)
@@ -86,9 +87,9 @@ namespace SixteenVideo
                 {
                     ProtocolBuilder pb = new ProtocolBuilder("GetPuState");
                     pb.CreateNode("parameters");
-                    // The encoder is passed as user state so the callback knows which device the
-                    // reply belongs to.
-                    DataService.Proxy.AsyncProcess(selectedEncoder.ID, pb.GetXML(), selectedEncoder, Proxy_AsyncProcessCompleted);
+                    // The encoder's node is passed as user state so the callback knows which
+                    // device and node the reply belongs to.
+                    DataService.Proxy.AsyncProcess(selectedEncoder.ID, pb.GetXML(), tn, Proxy_AsyncProcessCompleted);
                 }
                 catch (System.Exception ex)
                 {

@@ -58,10 +58,10 @@ namespace SixteenVideo
                  }
                  else  
                  {
-                     AddNeighbor addNeighbour = new AddNeighbor(filterList);
-                    
-                     addNeighbour.ShowDialog();
-                    
+                     using (AddNeighbor addNeighbour = new AddNeighbor(filterList))
+                     {
+                         addNeighbour.ShowDialog();
+                     }
                  }
                 
             }

@@ -70,6 +70,7 @@ namespace SixteenVideo
             // One folder dialog is shared by all four browse buttons, so it keeps the last chosen
             // folder between uses. It starts at the user's config directory.
             fbd = new System.Windows.Forms.FolderBrowserDialog();
+            components.Add(fbd);
             fbd.RootFolder = System.Environment.SpecialFolder.MyComputer;
             fbd.SelectedPath = ModuleManager.Instance.Context.User.PropertyService.ConfigDirectory;             
             fbd.ShowNewFolderButton = true;

@@ -125,17 +125,23 @@ namespace SixteenVideo
             // A ViewPlay instance is created just to push the setting, then uninitialised and
             // disposed.
             ViewPlay viewPlay = new ViewPlay();
-            viewPlay.Initialize(ModuleManager.Instance.Context.IP, ModuleManager.Instance.Context.Port, ModuleManager.Instance.Context.User.ID);
-
-            viewPlay.EnableRecodeCover = flag;
-
-            // The cover parameters are sent only when recording division is enabled.
-            if (viewPlay.EnableRecodeCover == true)
+            try
             {
-                viewPlay.SetRecodeCoverParam(time, space);
+                viewPlay.Initialize(ModuleManager.Instance.Context.IP, ModuleManager.Instance.Context.Port, ModuleManager.Instance.Context.User.ID);
+
+                viewPlay.EnableRecodeCover = flag;
+
+                // The cover parameters are sent only when recording division is enabled.
+                if (viewPlay.EnableRecodeCover == true)
+                {
+                    viewPlay.SetRecodeCoverParam(time, space);
+                }
             }
-            viewPlay.UnInitialize();
-            viewPlay.Dispose();
+            finally
+            {
+                viewPlay.UnInitialize();
+                viewPlay.Dispose();
+            }
         }
         #endregion
     }

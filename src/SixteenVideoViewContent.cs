@@ -303,9 +303,8 @@ namespace SixteenVideo
         public bool IsValid(object caller, Condition condition)
         {
             IViewGroup group = caller as IViewGroup;
-            // Only Items is checked for emptiness; SelectedItems[0] below is indexed without its
-            // own count check.
-            if (group.Items.Count <= 0)
+            // No view group, or no selected window, means false.
+            if (group == null || group.SelectedItems.Count <= 0)
             {
                 return false;
             }

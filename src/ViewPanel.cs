@@ -84,12 +84,14 @@ namespace SixteenVideo
                 g.Clear(BackColor);
                 // An unassigned tile shows -1.
                 string No = this.m_NO.ToString();
-                System.Drawing.Brush b = new System.Drawing.SolidBrush(this.ForeColor);
-                // Offset is one font size up and left of centre, e.g. a 40x40 tile with a 9pt font
-                // draws at (11, 11).
-                float X = this.Width / 2- Font.Size;
-                float Y = this.Height / 2 - Font.Size;
-                g.DrawString(No, this.Font, b, new System.Drawing.PointF(X, Y));
+                using (System.Drawing.Brush b = new System.Drawing.SolidBrush(this.ForeColor))
+                {
+                    // Offset is one font size up and left of centre, e.g. a 40x40 tile with a 9pt
+                    // font draws at (11, 11).
+                    float X = this.Width / 2- Font.Size;
+                    float Y = this.Height / 2 - Font.Size;
+                    g.DrawString(No, this.Font, b, new System.Drawing.PointF(X, Y));
+                }
             }
         }
 

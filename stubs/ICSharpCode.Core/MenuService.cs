@@ -264,8 +264,11 @@ namespace ICSharpCode.Core
 
     public static class ToolbarService
     {
+        /// <summary>The tool bars of the path; null when the tree has no such path.</summary>
         public static ToolStrip[] CreateToolbars(object owner, string addInTreePath)
         {
+            if (!AddInTree.ExistsTreeNode(addInTreePath))
+                return null;
             List<ToolStrip> toolBars = new List<ToolStrip>();
             foreach (MenuItemDescriptor toolBar in AddInTree.BuildItems(addInTreePath, owner, false))
             {

@@ -68,7 +68,6 @@ namespace SixteenVideo.Tests
                 Assert.Equal("East office", east.Nodes[0].Text);
                 Assert.Equal("East gate", Node(tree, "East encoder").Nodes[0].Text);
                 form.Close();
-                explorer.Dispose();
             });
         }
 
@@ -92,7 +91,6 @@ namespace SixteenVideo.Tests
                 tree.SelectedNode = tree.Nodes[0].Nodes[0].Nodes[1];
                 Assert.Equal("Hall B", selected.Single().Name);
                 form.Close();
-                explorer.Dispose();
             });
         }
 
@@ -109,7 +107,6 @@ namespace SixteenVideo.Tests
                 Assert.Equal("Yard A", DeviceTree(explorer).SelectedNode.Text);
                 Assert.False(explorer.SearchControl.Search("nothing like this"));
                 form.Close();
-                explorer.Dispose();
             });
         }
 
@@ -136,6 +133,38 @@ namespace SixteenVideo.Tests
                 server.LocalRoute.AddNeighbor(new Route { DomainName = "north", RouteName = "North", CmsType = CmsRelation.SubClient });
                 Assert.Single(tree.Nodes.Cast<TreeNode>(), n => n.Text == "North");
                 form.Close();
+            });
+        }
+
+        [Fact]
+        public void TheFormDisposingTheExplorerDisposesItsViewsAndReleasesTheirHandlers()
+        {
+            Ui.Run(() =>
+            {
+                ModuleManager server = Data.Login();
+                Form form;
+                Explorer explorer = ShowExplorer(out form);
+                IExplorerViewContent classic = explorer.SelectedViewContent;
+                form.Dispose();
+                Assert.False(Ui.Subscribed(server, "AlarmRaised", classic.Control));
+                Assert.False(Ui.Subscribed(classic.Control, "ItemSelected", classic));
+            });
+        }
+
+        class ExplorerWithoutToolBars : Explorer
+        {
+            protected override string ToolBarsPath { get { return "/SixteenVideo/Tests/NoToolBars"; } }
+        }
+
+        [Fact]
+        public void UpdatingAnExplorerWithNoToolBarsConfiguredDoesNothing()
+        {
+            Ui.Run(() =>
+            {
+                Data.Login();
+                Explorer explorer = Host.Workbench == null ? null : new ExplorerWithoutToolBars();
+                explorer.UpdateToolbar();
+                Assert.Empty(explorer.Controls.OfType<ToolStrip>());
                 explorer.Dispose();
             });
         }
@@ -156,7 +185,6 @@ namespace SixteenVideo.Tests
                 ((DODevice)server.GetItem("do1")).State = DIDOState.Off;
                 Assert.Equal(tree.ImageList.Images.IndexOfKey("DODevice"), Node(tree, "Siren").ImageIndex);
                 form.Close();
-                explorer.Dispose();
             });
         }
 
@@ -198,7 +226,6 @@ namespace SixteenVideo.Tests
                 TreeView tree = DeviceTree(explorer);
                 Assert.Equal(new[] { "East", "West" }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text));
                 form.Close();
-                explorer.Dispose();
             });
         }
     }

@@ -36,6 +36,14 @@ namespace SixteenVideo.Tests
             return (CameraDevice)ModuleManager.Instance.GetItem(id);
         }
 
+        /// <summary>The popups that a contest event shows.</summary>
+        static int Popups(System.Action contest)
+        {
+            int before = Application.OpenForms.OfType<MessageNotifier>().Count();
+            contest();
+            return Application.OpenForms.OfType<MessageNotifier>().Count() - before;
+        }
+
         static void Press(Control button)
         {
             Ui.MouseDown(button, MouseButtons.Left, 1, Point.Empty);
@@ -154,6 +162,9 @@ namespace SixteenVideo.Tests
                 Camera("c1").Contest(ModuleManager.Instance.Context.User, true, KickType.Higher);
                 Assert.Equal(Ui.Res("TORTAVIA.NetView.AddIn.SixteenVideo.ControlContest.LostControl"), MessageNotifier.Last.TitleText);
                 Assert.True(buttons.btApply.Enabled);
+                // The selected window plays again: its new player's events are hooked once.
+                ((ControlViewPlay)view.ViewGroup.SelectedItems[0]).Play(Camera("c1"));
+                Assert.Equal(1, Popups(() => Camera("c1").Contest(ModuleManager.Instance.Context.User, true, KickType.Higher)));
 
                 view.ViewGroup.Play(Camera("c4"));
                 view.ViewGroup.SelectPlayer(Camera("c4"));
@@ -170,7 +181,9 @@ namespace SixteenVideo.Tests
             {
                 VideoViewContent view = ViewTests.OpenView();
                 Bar(view).DisplayedButtonCount = 0;
+                CameraControls closed = Buttons(Ptz(view));
                 SixteenVideoViewContentHelper.Close();
+                Assert.False(Ui.Subscribed(typeof(ICSharpCode.Core.ResourceService), "LanguageChanged", closed));
                 Assert.Equal(0, ModuleManager.Instance.Context.User.PropertyService.Get("DisplayedButtonCount", -1));
                 ModuleManager.Instance.Context.User.PropertyService.Set("DisplayedButtonCount", 1);
                 Host.Workbench.BigToolBar.Items[0].PerformClick();
@@ -193,6 +206,9 @@ namespace SixteenVideo.Tests
                 VideoViewContent view = ViewTests.OpenView(ContestServer);
                 view.ViewGroup.Play(Camera("c1"));
                 ControlNavigationControl panel = new ControlNavigationControl();
+                // Linked again whenever the window plays, as the view links its own page.
+                ControlViewPlay window = (ControlViewPlay)view.ViewGroup.SelectedItems[0];
+                window.AfterPlayAction += delegate { panel.SelectedItems = view.ViewGroup.SelectedItems; };
                 panel.SelectedItems = view.ViewGroup.SelectedItems;
                 CameraDevice c1 = Camera("c1");
                 Press(PlayerToolPanelTests.Field(panel, "tPBUp"));
@@ -207,6 +223,8 @@ namespace SixteenVideo.Tests
                 Assert.True(c1.Locked);
                 Ui.Click(PlayerToolPanelTests.Field(panel, "tPBCancel"));
                 Assert.False(c1.Captured);
+                window.Play(c1);
+                Assert.Equal(1, Popups(() => c1.Contest(ModuleManager.Instance.Context.User, true, KickType.Higher)));
                 panel.Dispose();
             });
         }

@@ -187,6 +187,10 @@ namespace SixteenVideo.Tests
                 Assert.True(over);
                 Assert.Equal(new[] { "c1_day.mp4", "c1_n1.mp4" }, search.Files.Select(f => f.FileName));
                 Assert.True(((QueryFileInfo)search.Files[1]).IsN1Back);
+                // A second search on the same instance asks for the backup copies again.
+                search.Search();
+                Pump();
+                Assert.Equal(new[] { "c1_day.mp4", "c1_n1.mp4" }, search.Files.Select(f => f.FileName));
             });
         }
     }

@@ -140,5 +140,13 @@ namespace SixteenVideo.Tests
         {
             Invoke(control, "OnClick", EventArgs.Empty);
         }
+
+        /// <summary>Whether the event of the source (a type, for a static event) has a handler of that target.</summary>
+        public static bool Subscribed(object source, string name, object target)
+        {
+            Type type = source as Type ?? source.GetType();
+            Delegate handlers = (Delegate)type.GetField(name, BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance).GetValue(source is Type ? null : source);
+            return handlers != null && handlers.GetInvocationList().Any(h => h.Target == target);
+        }
     }
 }

@@ -251,6 +251,9 @@ namespace SixteenVideo.Tests
                 group.CurrentLayout = LayoutFourRegister.Instance.GetLayout();
                 group.Play((CameraDevice)ModuleManager.Instance.GetItem("c2"));
                 Assert.True(new CameraIsCanControlConditionEvaluator().IsValid(group, Condition(("CanControl", "false"))));
+                Assert.False(new CameraIsCanControlConditionEvaluator().IsValid(null, Condition(("CanControl", "false"))));
+                group.Manager.SelectedPlay = null;
+                Assert.False(new CameraIsCanControlConditionEvaluator().IsValid(group, Condition(("CanControl", "false"))));
                 Assert.True(new IsNormalScreenConditionEvaluator().IsValid(group, Condition(("IsNormal", "true"))));
                 Assert.True(new IsNormalScreenConditionEvaluator().IsValid(null, Condition(("IsNormal", "false"))));
                 Assert.Null(SwitchToIViewGroup.SwitchCaller(new Button()));
