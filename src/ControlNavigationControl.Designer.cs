@@ -13,6 +13,10 @@ namespace SixteenVideo
         /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                ICSharpCode.Core.ResourceService.LanguageChanged -= new System.EventHandler(ResourceService_LanguageChanged);
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();

@@ -226,6 +226,7 @@ namespace SixteenVideo.Tests
                 window.Play(c1);
                 Assert.Equal(1, Popups(() => c1.Contest(ModuleManager.Instance.Context.User, true, KickType.Higher)));
                 panel.Dispose();
+                Assert.False(Ui.Subscribed(typeof(ICSharpCode.Core.ResourceService), "LanguageChanged", panel));
             });
         }
     }
